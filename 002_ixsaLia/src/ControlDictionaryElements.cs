@@ -99,9 +99,9 @@ namespace ixsaLia
         public TableElement PerfTable { get; set; }
     }
 
-    public class DiagnosticElement
+    public class AssemDiagnosticElement
     {
-        public DiagnosticElement()
+        public AssemDiagnosticElement()
         {
             ListOfEntities = new ObservableCollection<PerformanceElement>();
             StatisticsInfoCollection = new ObservableCollection<KeyValuePair<string, string>>();

@@ -7,7 +7,6 @@ using System.Windows.Interop;
 using System.Windows.Controls;
 using System.Threading;
 using System.Globalization;
-using sldperfdiagnosticsBridgeclru;
 using sldPerfDiagActionManaged;
 using System.Collections.ObjectModel;
 using System.Linq;
