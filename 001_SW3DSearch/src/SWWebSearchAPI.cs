@@ -3,8 +3,6 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swconst;
-using SWCurOrchestration;
-using SwDMSearchOption;
 
 namespace SW3DSearch
 {

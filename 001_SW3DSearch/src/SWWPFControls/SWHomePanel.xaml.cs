@@ -11,7 +11,6 @@ using System.Windows.Forms.Integration;
 using System.Windows.Input;
 using SW3DSearch.Properties;
 using SWDSInternalLib;
-using Utils;
 
 namespace SW3DSearch.SWWPFControls
 {

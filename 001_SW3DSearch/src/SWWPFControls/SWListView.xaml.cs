@@ -9,7 +9,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using SW3DSearch.Properties;
 using SWDSInternalLib;
-using Utils;
 
 namespace SW3DSearch.SWWPFControls
 {
