@@ -16,6 +16,7 @@ namespace SW3DSearch
     using SolidWorks.Interop.swconst;
     using SWWPFControls;
     using SW3DSearch.Lang;
+    using Resources = SW3DSearch.Properties.Resources;
 
     public class OpenDialog : Form, INotifyPropertyChanged
     {
