@@ -222,7 +222,7 @@ namespace SW3DSearch.SWWPFControls
             {
                 // Access the resource dictionary to get the required width and height of the thumbnail image
                 System.Windows.ResourceDictionary resDict = new System.Windows.ResourceDictionary();
-                resDict.Source = new System.Uri("SW3DSearch;component/SWWPFControls/Styles/GeneralStyles.xaml", System.UriKind.RelativeOrAbsolute);
+                resDict.Source = new System.Uri("SW3DSearch;component/src/SWWPFControls/Styles/GeneralStyles.xaml", System.UriKind.RelativeOrAbsolute);
                 double thumbnailWidth = (double)resDict["FILE_THUMBNAIL_WIDTH"];
                 double thumbnailHeight = (double)resDict["FILE_THUMBNAIL_HEIGHT"];
 
