@@ -742,7 +742,7 @@ namespace SW3DSearch
                 var tasksUrl = spaceURL + "/resources/v1/modeler/tasks?tenant=" + tenantID;
 
                 UriBuilder taskUriBuilder = new UriBuilder(tasksUrl);
-                taskUriBuilder.Query = "&showProjectTasks=true&$include=none,references,deliverables&$fields=none,state";
+                taskUriBuilder.Query = taskUriBuilder.Query.Substring(1) + "&showProjectTasks=true&$include=none,references,deliverables&$fields=none,state";
                 using (HttpResponseMessage fetchRespMsg = await client.GetAsync(taskUriBuilder.ToString()))
                 {
                     using (HttpContent fetchRespContent = fetchRespMsg.Content)
