@@ -24,5 +24,12 @@ namespace SolidWorks.Interop.sldworks
         void ShowHelp(string helpFile, int topicId);
 
         int GetCurrentLicenseType();
+
+        /// <summary>
+        /// Registers the add-in's callback object: each callback object that the add-in with this
+        /// cookie posts with PostMessageToApplicationx64 is handed back to it on the host's main
+        /// thread.
+        /// </summary>
+        bool SetAddinCallbackInfo2(long instance, object callbacks, int cookie);
     }
 }

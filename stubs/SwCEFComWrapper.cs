@@ -56,5 +56,64 @@ namespace SolidWorks.Interop.swcefcomwrapper
         void RegisterSwCEFBrowserCallback2(object token, int addinId, SWCEFComBrowser browser, SWCEFComBrowserHandler3 handler);
 
         void UnRegisterSwCEFBrowserCallback2(object token, int addinId, SWCEFComBrowser browser, SWCEFComBrowserHandler3 handler);
+
+        SWCEFComBrowser CreateBrowser();
+    }
+
+    /// <summary>
+    /// The browser app the add-in creates. There is no browser engine here: its browsers show no
+    /// page; they keep what the add-in gives them, so that whoever plays the page can reach the
+    /// script objects and see the scripts run.
+    /// </summary>
+    public class SWCEFComAppClass : SWCEFComApp
+    {
+        public readonly System.Collections.Generic.List<SWCEFComBrowserClass> Browsers = new System.Collections.Generic.List<SWCEFComBrowserClass>();
+
+        public SWCEFComBrowser CreateBrowser()
+        {
+            var browser = new SWCEFComBrowserClass();
+            Browsers.Add(browser);
+            return browser;
+        }
+
+        public void RegisterSwCEFBrowserCallback2(object token, int addinId, SWCEFComBrowser browser, SWCEFComBrowserHandler3 handler)
+        {
+            ((SWCEFComBrowserClass)browser).Handler = handler;
+        }
+
+        public void UnRegisterSwCEFBrowserCallback2(object token, int addinId, SWCEFComBrowser browser, SWCEFComBrowserHandler3 handler)
+        {
+            ((SWCEFComBrowserClass)browser).Handler = null;
+        }
+    }
+
+    public class SWCEFComBrowserClass : SWCEFComBrowser
+    {
+        public readonly System.Collections.Generic.Dictionary<string, object> JSHandlers = new System.Collections.Generic.Dictionary<string, object>();
+        public readonly System.Collections.Generic.List<string> Scripts = new System.Collections.Generic.List<string>();
+        public SWCEFComBrowserHandler3 Handler { get; set; }
+        public long ParentWindowHandle { get; private set; }
+
+        public string URL { get; set; }
+
+        public void StartBrowser(long parentWindowHandle)
+        {
+            ParentWindowHandle = parentWindowHandle;
+            Handler?.BrowserCreatedNotify();
+        }
+
+        public void ResizeBrowser(int width, int height) { }
+
+        public void Refresh(bool ignoreCache) { }
+
+        public void ExecuteJS(string script)
+        {
+            Scripts.Add(script);
+        }
+
+        public void AddJSHandler(string name, object handler)
+        {
+            JSHandlers[name] = handler;
+        }
     }
 }
