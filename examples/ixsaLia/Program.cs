@@ -24,7 +24,7 @@ internal static class Program
         };
         var views = new DiagnosticElementList { Title = "Views with shaded display", Description = "Shaded views take longer to rebuild." };
         views.ListOfEntities.Add(new PerformanceElement("Drawing View1", "Sheet1/Drawing View1", e_SWDiagnosticAction.ZOOM_TO_VIEW));
-        views.ListOfEntities.Add(new PerformanceElement("Drawing statistics", "", e_SWDiagnosticAction.OPEN_DRAWINGSTATS));
+        views.ListOfEntities.Add(new PerformanceElement("Drawing statistics", "Show the drawing statistics", e_SWDiagnosticAction.OPEN_DRAWINGSTATS));
         drawing.DiagnosticElementsList.Add(views);
         double total = drawing.TotalRebuildTime;
         drawing.RebuildTimingMasterElementsList.Add(new RebuildTimingMasterElement("File opening", 4.35, total, false, new ObservableCollection<RebuildTimingElement>()));
