@@ -112,7 +112,7 @@ namespace AlvaLio
             try
             {
                 ResourceDictionary rd = new ResourceDictionary();
-                Uri url = new System.Uri("pack://application:,,/lang/" + strLocation + "/sldbuppdictionary.xaml");
+                Uri url = new System.Uri("pack://application:,,,/AlvaLio;component/lang/" + strLocation + "/sldbuppdictionary.xaml");
                 rd.Source = url;
                 // The dictionary is merged into the application resources, so FindResource on the
                 // application finds its strings by enum name.
