@@ -31,7 +31,7 @@ $(function () {
     });
 
     // Export: the section's table is saved as a CSV file.
-    $('a#export, a[id="export"]').click(function (e) {
+    $('a[id="export"]').click(function (e) {
         e.preventDefault();
         var csv = $(this).parent().find('table.datatable tr').map(function () {
             return $(this).children('th, td').map(function () {
