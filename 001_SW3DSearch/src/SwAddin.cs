@@ -77,9 +77,19 @@ namespace SW3DSearch
                     WF3DDriveFolderBrowserDialog.HandlePostMessageFromMainThread(data.Notification, data.NotificationData);
                     break;
                 case "HomeByMe":
-                    WPFShareContentPanel.HomeByMeCallbackHandler?.HandlePostMessageFromMainThread(data.Notification, data.NotificationData);
+                    HandleHomeByMeMessage(data);
                     break;
             }
+        }
+
+        /// <summary>
+        /// The share panel's upload callbacks. Kept apart, so that the other payloads are routed
+        /// where the panel's WPF types cannot be loaded.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void HandleHomeByMeMessage(AddinCallbackData data)
+        {
+            WPFShareContentPanel.HomeByMeCallbackHandler?.HandlePostMessageFromMainThread(data.Notification, data.NotificationData);
         }
 
         /// <summary>
