@@ -1,0 +1,109 @@
+using System;
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
+using SolidWorks.Interop.sldworks;
+using SolidWorks.Interop.swcefcomwrapper;
+using SolidWorks.Interop.swpublished;
+using SW3DSearch;
+
+// Plays the host's part for the add-in: loads SwAddin, connects it, runs its commands, plays the
+// drive page that posts a selection back through the host, and prints what comes back. The add-in's
+// WPF views do not run under Mono, so the open and share commands stop there (and say so).
+internal static class Program
+{
+    /// <summary>
+    /// The host application: prints each call the add-in makes, hands each posted callback object
+    /// back to the add-in's callback on the main thread, and answers other calls with empty values.
+    /// </summary>
+    private class Host : RealProxy, IRemotingTypeInfo
+    {
+        private ISwAddinPostMessageCallback m_callbacks;
+
+        public Host() : base(typeof(ISldWorks)) { }
+
+        public string TypeName { get; set; }
+
+        public bool CanCastTo(Type fromType, object o) { return fromType.IsInterface; }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage)msg;
+            Console.WriteLine("host: " + call.MethodName + "(" + string.Join(", ", call.Args) + ")");
+            var returnType = ((MethodInfo)call.MethodBase).ReturnType;
+            object result = returnType.IsValueType && returnType != typeof(void) ? Activator.CreateInstance(returnType) : null;
+            if (call.MethodName == "SetAddinCallbackInfo2")
+                m_callbacks = (ISwAddinPostMessageCallback)call.Args[1];
+            else if (call.MethodName == "PostMessageToApplicationx64")
+            {
+                long data = (long)call.Args[1];
+                SynchronizationContext.Current.Post(_ => m_callbacks.OnPostMessage(data), null);
+            }
+            else if (call.MethodName == "GetCurrentLanguage")
+                result = "english";
+            return new ReturnMessage(result, null, 0, null, call);
+        }
+    }
+
+    [STAThread]
+    private static void Main()
+    {
+        Application.EnableVisualStyles();
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+
+        var addin = new SwAddin();
+        Console.WriteLine("connected: " + addin.ConnectToSW(new Host().GetTransparentProxy(), 1));
+        Console.WriteLine("sticky bookmark: " + (SwAddin.StickyBookmarkId ?? "(none)"));
+
+        // The drive page, once the picker shows it, posts the folder the user picked; then OK.
+        var page = new System.Windows.Forms.Timer { Interval = 500 };
+        page.Tick += (s, e) =>
+        {
+            page.Stop();
+            var browser = ((SWCEFComAppClass)SwAddin.CEFComApp).Browsers[0];
+            Console.WriteLine("page: " + browser.URL);
+            var dscef = (SW3DSearchJSObjectImpl)browser.JSHandlers["dscef"];
+            dscef.sendString("onSelect", "[{\"objectId\":\"F-1001\",\"displayName\":\"Designs\"}]");
+            SynchronizationContext.Current.Post(_ =>
+            {
+                var picker = (SW3DSearch.Share.WF3DDriveFolderBrowserDialog)Application.OpenForms[0];
+                Console.WriteLine("picker shows: " + picker.SelectedFolder.ID);
+                try
+                {
+                    ((Button)picker.AcceptButton).PerformClick();
+                }
+                catch (ArgumentException e2)
+                {
+                    // Closing releases the host's browser as a COM object; the stand-in browser is
+                    // not one. The result is set by then, so the host takes the dialog down.
+                    Console.WriteLine("picker close: " + e2.Message.Split('\n')[0] + " (stand-in browser)");
+                    picker.Hide();
+                }
+            }, null);
+        };
+        page.Start();
+        var folder = addin.Select3DDriveFolderCmd();
+        Console.WriteLine("drive folder picked: " + folder.ID + " " + folder.DisplayName);
+
+        Run("share", () => Console.WriteLine("shared: " + addin.ShareCmd("/tmp/bracket.sldprt", "sldprt", false)));
+        // The host hands in its search helper (its own interface, embedded in the add-in); none here.
+        Run("open", () => Console.WriteLine("open dialog: " + typeof(SwAddin).GetMethod("OpenDialogCmd").Invoke(addin, new object[] { null })));
+
+        Console.WriteLine("disconnected: " + addin.DisconnectFromSW());
+    }
+
+    private static void Run(string command, Action action)
+    {
+        try
+        {
+            action();
+        }
+        catch (Exception e) when (e.GetBaseException() is System.IO.FileNotFoundException || e.GetBaseException() is TypeLoadException)
+        {
+            Console.WriteLine(command + ": stops here, WPF does not run under Mono (" + e.GetBaseException().Message + ")");
+        }
+    }
+}
