@@ -1,13 +1,8 @@
 using System;
-using System.Reflection;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Windows.Forms;
 using SolidWorks.Interop.sldworks;
 using SolidWorks.Interop.swcefcomwrapper;
-using SolidWorks.Interop.swpublished;
 using SW3DSearch;
 
 // Plays the host's part for the add-in: loads SwAddin, connects it, runs its commands, plays the
@@ -15,47 +10,15 @@ using SW3DSearch;
 // WPF views do not run under Mono, so the open and share commands stop there (and say so).
 internal static class Program
 {
-    /// <summary>
-    /// The host application: prints each call the add-in makes, hands each posted callback object
-    /// back to the add-in's callback on the main thread, and answers other calls with empty values.
-    /// </summary>
-    private class Host : RealProxy, IRemotingTypeInfo
-    {
-        private ISwAddinPostMessageCallback m_callbacks;
-
-        public Host() : base(typeof(ISldWorks)) { }
-
-        public string TypeName { get; set; }
-
-        public bool CanCastTo(Type fromType, object o) { return fromType.IsInterface; }
-
-        public override IMessage Invoke(IMessage msg)
-        {
-            var call = (IMethodCallMessage)msg;
-            Console.WriteLine("host: " + call.MethodName + "(" + string.Join(", ", call.Args) + ")");
-            var returnType = ((MethodInfo)call.MethodBase).ReturnType;
-            object result = returnType.IsValueType && returnType != typeof(void) ? Activator.CreateInstance(returnType) : null;
-            if (call.MethodName == "SetAddinCallbackInfo2")
-                m_callbacks = (ISwAddinPostMessageCallback)call.Args[1];
-            else if (call.MethodName == "PostMessageToApplicationx64")
-            {
-                long data = (long)call.Args[1];
-                SynchronizationContext.Current.Post(_ => m_callbacks.OnPostMessage(data), null);
-            }
-            else if (call.MethodName == "GetCurrentLanguage")
-                result = "english";
-            return new ReturnMessage(result, null, 0, null, call);
-        }
-    }
-
     [STAThread]
     private static void Main()
     {
         Application.EnableVisualStyles();
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 
+        var host = new SldWorksApplication { MainThread = SynchronizationContext.Current, Log = Console.Out };
         var addin = new SwAddin();
-        Console.WriteLine("connected: " + addin.ConnectToSW(new Host().GetTransparentProxy(), 1));
+        Console.WriteLine("connected: " + addin.ConnectToSW(host.Application, 1));
         Console.WriteLine("sticky bookmark: " + (SwAddin.StickyBookmarkId ?? "(none)"));
 
         // The drive page, once the picker shows it, posts the folder the user picked; then OK.

@@ -1,5 +1,3 @@
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using SolidWorks.Interop.sldworks;
 using SW3DSearch;
 using SW3DSearch.Lang;
@@ -10,24 +8,9 @@ namespace Tests.SW3DSearch
 {
     public class LangResourcesTests
     {
-        /// <summary>
-        /// The host application as the add-in sees it; only GetCurrentLanguage is called here.
-        /// </summary>
-        private class Host : RealProxy
-        {
-            private readonly string m_Language;
-
-            public Host(string language) : base(typeof(ISldWorks)) { m_Language = language; }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                return new ReturnMessage(m_Language, null, 0, null, (IMethodCallMessage)msg);
-            }
-        }
-
         private static void StartInHost(string language)
         {
-            SwAddin.SwApp = (ISldWorks)new Host(language).GetTransparentProxy();
+            SwAddin.SwApp = new SldWorksApplication { Language = language }.Application;
             LangResourceManager.Instance.Initialize();
         }
 

@@ -1,11 +1,6 @@
-using System.Reflection;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using Microsoft.Win32;
 using SolidWorks.Interop.swcefcomwrapper;
 using SolidWorks.Interop.sldworks;
-using SolidWorks.Interop.swpublished;
 using SW3DSearch;
 using SW3DSearch.Share;
 using Xunit;
@@ -17,33 +12,6 @@ namespace Tests.SW3DSearch
 {
     public class SwAddinTests : System.IDisposable
     {
-        /// <summary>
-        /// The host as the add-in sees it: it hands each posted callback object back to the object
-        /// the add-in registered, at once, and answers every other call with an empty value.
-        /// </summary>
-        private class Host : RealProxy, IRemotingTypeInfo
-        {
-            private ISwAddinPostMessageCallback m_callbacks;
-
-            public Host() : base(typeof(ISldWorks)) { }
-
-            public string TypeName { get; set; }
-
-            public bool CanCastTo(System.Type fromType, object o) { return fromType.IsInterface; }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                var returnType = ((MethodInfo)call.MethodBase).ReturnType;
-                object result = returnType.IsValueType && returnType != typeof(void) ? System.Activator.CreateInstance(returnType) : null;
-                if (call.MethodName == "SetAddinCallbackInfo2")
-                    m_callbacks = (ISwAddinPostMessageCallback)call.Args[1];
-                else if (call.MethodName == "PostMessageToApplicationx64")
-                    m_callbacks.OnPostMessage((long)call.Args[1]);
-                return new ReturnMessage(result, null, 0, null, call);
-            }
-        }
-
         public SwAddinTests()
         {
             TbRegTests.UseTestRoot();
@@ -58,7 +26,7 @@ namespace Tests.SW3DSearch
         public void CallbacksPostedByThePageComeBackToThePartNamedByTheirPayload()
         {
             var addin = new SwAddin();
-            Assert.True(addin.ConnectToSW(new Host().GetTransparentProxy(), 9));
+            Assert.True(addin.ConnectToSW(new SldWorksApplication().Application, 9));
             using (var dialog = new WF3DDriveFolderBrowserDialog())
             {
                 SWCEFComBrowser browser = null;
@@ -86,7 +54,7 @@ namespace Tests.SW3DSearch
             new TbReg("General").SetValue("Sticky Bookmark ID", "BM-42");
             SwAddin.StickyBookmarkId = null;
 
-            new SwAddin().ConnectToSW(new Host().GetTransparentProxy(), 1);
+            new SwAddin().ConnectToSW(new SldWorksApplication().Application, 1);
             Assert.Equal("BM-42", SwAddin.StickyBookmarkId);
         }
     }
