@@ -62,8 +62,8 @@ namespace SolidWorks.Interop.swcefcomwrapper
 
     /// <summary>
     /// The browser app the add-in creates. There is no browser engine here: its browsers show no
-    /// page; they keep what the add-in gives them, so that whoever plays the page can reach the
-    /// script objects and see the scripts run.
+    /// page; they keep the script objects the add-in gives them, so that whoever plays the page
+    /// can reach them.
     /// </summary>
     public class SWCEFComAppClass : SWCEFComApp
     {
@@ -90,15 +90,12 @@ namespace SolidWorks.Interop.swcefcomwrapper
     public class SWCEFComBrowserClass : SWCEFComBrowser
     {
         public readonly System.Collections.Generic.Dictionary<string, object> JSHandlers = new System.Collections.Generic.Dictionary<string, object>();
-        public readonly System.Collections.Generic.List<string> Scripts = new System.Collections.Generic.List<string>();
         public SWCEFComBrowserHandler3 Handler { get; set; }
-        public long ParentWindowHandle { get; private set; }
 
         public string URL { get; set; }
 
         public void StartBrowser(long parentWindowHandle)
         {
-            ParentWindowHandle = parentWindowHandle;
             Handler?.BrowserCreatedNotify();
         }
 
@@ -106,10 +103,7 @@ namespace SolidWorks.Interop.swcefcomwrapper
 
         public void Refresh(bool ignoreCache) { }
 
-        public void ExecuteJS(string script)
-        {
-            Scripts.Add(script);
-        }
+        public void ExecuteJS(string script) { }
 
         public void AddJSHandler(string name, object handler)
         {
