@@ -21,7 +21,7 @@ namespace SW3DSearch
         private const string LOGIN_INFORMATION_TOKEN_ID = "LOGIN_INFORMATION_TOKEN_ID";
         private const string FILE_OPEN_OPTIONS_TOKEN_ID = "FILE_OPEN_OPTIONS_TOKEN_ID";
 
-        private static ISldWorksDSInternal DSInternal
+        internal static ISldWorksDSInternal DSInternal
         {
             get { return (ISldWorksDSInternal)SwAddin.SwApp; }
         }

@@ -46,8 +46,6 @@ namespace SW3DSearch.Share
         private bool IsPackageFormat => SelectedShareFileFormat.Equals(swFileFormat_e.swFileFormat_AssmZIP) ||
                                         SelectedShareFileFormat.Equals(swFileFormat_e.swFileFormat_Slddrw);
 
-        private static ISldWorksDSInternal DSInternal => (ISldWorksDSInternal)SwAddin.SwApp;
-
         public WPFShareContentPanel(WFShareDialog shareDialog, swShareCommandTab_e shareTab)
         {
             m_parentDialog = shareDialog;
@@ -131,7 +129,7 @@ namespace SW3DSearch.Share
             {
                 case swShareCommandTab_e.HomeByMe:
                     int categoryId = CategoryComboBox.SelectedValue is int id ? id : 0;
-                    if (!DSInternal.PublishInHomeByMe(Utils.GetTokenObject(ShareTokenName), TitleTextBox.Text, DescTextBox.Text, categoryId))
+                    if (!Utils.DSInternal.PublishInHomeByMe(Utils.GetTokenObject(ShareTokenName), TitleTextBox.Text, DescTextBox.Text, categoryId))
                         CloseParentDialog(System.Windows.Forms.DialogResult.Abort);
                     break;
                 case swShareCommandTab_e.ShareFile:
@@ -174,7 +172,7 @@ namespace SW3DSearch.Share
 
         private void OptionsBtn_Click(object sender, RoutedEventArgs e)
         {
-            DSInternal.ShowSWOptionsDialog(Utils.GetTokenObject(ShareTokenName), (int)SelectedShareFileFormat, false);
+            Utils.DSInternal.ShowSWOptionsDialog(Utils.GetTokenObject(ShareTokenName), (int)SelectedShareFileFormat, false);
         }
 
         /// <summary>
@@ -220,10 +218,10 @@ namespace SW3DSearch.Share
             HomeByMeCallbackHandler = new HomeByMeCallbackHandlerImpl(SwAddin.SwApp, SwAddin.AddinID, this);
             m_parentDialog.FormClosed += ParentDialog_FormClosed;
             Token token = Utils.GetTokenObject(ShareTokenName);
-            if (DSInternal.InitHomeByMeUpload(token, HomeByMeCallbackHandler))
+            if (Utils.DSInternal.InitHomeByMeUpload(token, HomeByMeCallbackHandler))
             {
                 long threadId;
-                DSInternal.StartHomeByMeLoginThread(token, out threadId);
+                Utils.DSInternal.StartHomeByMeLoginThread(token, out threadId);
                 m_isLoginThreadRunning = true;
             }
         }
@@ -232,9 +230,9 @@ namespace SW3DSearch.Share
         {
             Token token = Utils.GetTokenObject(ShareTokenName);
             if (m_isLoginThreadRunning)
-                DSInternal.CleanupHomeByMeLoginThread(token);
+                Utils.DSInternal.CleanupHomeByMeLoginThread(token);
             m_isLoginThreadRunning = false;
-            DSInternal.ExitHomeByMeUpload(token);
+            Utils.DSInternal.ExitHomeByMeUpload(token);
             HomeByMeCallbackHandler = null;
         }
 
@@ -245,11 +243,11 @@ namespace SW3DSearch.Share
         public void OnSuccessfulLoginToHBM()
         {
             Token token = Utils.GetTokenObject(ShareTokenName);
-            DSInternal.CleanupHomeByMeLoginThread(token);
+            Utils.DSInternal.CleanupHomeByMeLoginThread(token);
             m_isLoginThreadRunning = false;
 
             object categoryNames, categoryIds;
-            DSInternal.GetHomeByMeCategories(token, out categoryNames, out categoryIds);
+            Utils.DSInternal.GetHomeByMeCategories(token, out categoryNames, out categoryIds);
             Array names = categoryNames as Array, ids = categoryIds as Array;
             Dictionary<int, string> categories = new Dictionary<int, string>();
             for (int i = 0; names != null && ids != null && i < Math.Min(names.Length, ids.Length); i++)
@@ -285,7 +283,7 @@ namespace SW3DSearch.Share
         public void OpenHBMAfterPublish()
         {
             if (OpenAfterPublishCB.IsChecked.Value)
-                DSInternal.ShowModelInHBMPortal(Utils.GetTokenObject(ShareTokenName));
+                Utils.DSInternal.ShowModelInHBMPortal(Utils.GetTokenObject(ShareTokenName));
             CloseParentDialog(System.Windows.Forms.DialogResult.OK);
         }
 
