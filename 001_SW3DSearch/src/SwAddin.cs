@@ -104,13 +104,18 @@ namespace SW3DSearch
 
         /// <summary>
         /// Opens the open dialog with its search and bookmark browsers. DialogResult.Ignore means
-        /// the user chose to open from this PC: the host's own open dialog takes over.
+        /// the user chose to open from this PC: the host's own open dialog takes over. On OK the
+        /// host opens the selected files' ids in the open mode, with the SpeedPak and hidden
+        /// components choices.
         /// </summary>
-        public DialogResult OpenDialogCmd(SWInternalLib.ISW3DSearchHelper p3DSearchInterface)
+        public DialogResult OpenDialogCmd(SWInternalLib.ISW3DSearchHelper p3DSearchInterface, out string[] plmIds, out int openMode, out bool useSpeedPak, out bool loadHiddenComps)
         {
             SWCEFComBrowser searchCefBro = null, bookmarkCefBro = null;
             GetCEFBrowserAndHandler(ref searchCefBro, ref m_searchCefHandler);
             GetCEFBrowserAndHandler(ref bookmarkCefBro, ref m_bookmarkCefHandler);
+            // Each page is set before OpenDialog starts its browser.
+            searchCefBro.URL = SWSearchDefs.GetSearchUrl();
+            bookmarkCefBro.URL = SWBookmarksDefs.GetBookmarksUrl();
             try
             {
                 using (var dlg = new OpenDialog(searchCefBro, m_searchCefHandler, p3DSearchInterface))
@@ -119,6 +124,10 @@ namespace SW3DSearch
                     dlg.RegisterCEFHandlerKeyStrokeEvent(m_searchCefHandler, m_bookmarkCefHandler);
                     DialogResult result = dlg.ShowDialog();
                     dlg.UnregisterCEFHandlerKeyStrokeEvent(m_searchCefHandler, m_bookmarkCefHandler);
+                    plmIds = dlg.GetPLMIDOfSelectedFile().ToArray();
+                    openMode = dlg.GetOpenMode();
+                    useSpeedPak = dlg.GetUseSpeedPack();
+                    loadHiddenComps = dlg.GetLoadHiddenComps();
                     return result;
                 }
             }
@@ -136,6 +145,9 @@ namespace SW3DSearch
         /// </summary>
         public ShareInfo? ShareCmd(string docPath, string docType, bool isExternalEnabled)
         {
+            // On the desktop the dialog reads the tenant's role, looked up as the drive picker does.
+            if (SwApp.ApplicationType == 0 && string.IsNullOrEmpty(Utils.m_SelectedTenantIWithIFWRole))
+                Utils.SetSelectedTenant();
             using (var dlg = new WFShareDialog(docPath, docType, isExternalEnabled))
                 return dlg.ShowDialog() == DialogResult.OK ? dlg.GetShareInfo() : (ShareInfo?)null;
         }

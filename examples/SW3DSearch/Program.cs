@@ -53,7 +53,10 @@ internal static class Program
 
         Run("share", () => Console.WriteLine("shared: " + addin.ShareCmd("/tmp/bracket.sldprt", "sldprt", false)));
         // The host hands in its search helper (its own interface, embedded in the add-in); none here.
-        Run("open", () => Console.WriteLine("open dialog: " + typeof(SwAddin).GetMethod("OpenDialogCmd").Invoke(addin, new object[] { null })));
+        // On OK the out arguments hold the selected files' ids, the open mode, SpeedPak and hidden components.
+        var open = new object[5];
+        Run("open", () => Console.WriteLine("open dialog: " + typeof(SwAddin).GetMethod("OpenDialogCmd").Invoke(addin, open)
+            + ", files: " + string.Join(" ", (string[])open[1]) + ", mode " + open[2] + ", SpeedPak " + open[3] + ", hidden components " + open[4]));
 
         Console.WriteLine("disconnected: " + addin.DisconnectFromSW());
     }
