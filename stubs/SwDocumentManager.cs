@@ -4,35 +4,16 @@
 // the add-in (001, SWWPFControls/SWFileUtils.cs) call, each shaped by its callers. It opens nothing
 // of the CAD format.
 //
-// The class factory is created through its ProgID ("SwDocumentMgr.SwDMClassFactory.1") or its
-// CLSID; there is no COM registration here, so SwDMRegistration maps both to the class.
+// The callers create the class factory through the COM registration of its ProgID
+// ("SwDocumentMgr.SwDMClassFactory.1") or CLSID, which this stand-in does not make.
 // GetApplication is the library's licence check: the project's key is the empty placeholder that
 // SwVersion.SwDocumentManagerLicenseKey() returns, and this stand-in refuses every key, so no
 // document manager application is ever handed out.
 using System;
-using System.Reflection;
 using System.Runtime.InteropServices;
 
 namespace SolidWorks.Interop.swdocumentmgr
 {
-    /// <summary>
-    /// Stands in for the COM registration of the class factory: the ProgID and CLSID that the
-    /// callers name resolve to the stand-in class; any other name goes to the system as before.
-    /// </summary>
-    public static class SwDMRegistration
-    {
-        public static Type GetTypeFromProgID(string progID)
-        {
-            return progID == typeof(SwDMClassFactory).GetCustomAttribute<ProgIdAttribute>().Value
-                ? typeof(SwDMClassFactory) : Type.GetTypeFromProgID(progID);
-        }
-
-        public static Type GetTypeFromCLSID(Guid clsid)
-        {
-            return clsid == typeof(SwDMClassFactory).GUID ? typeof(SwDMClassFactory) : Type.GetTypeFromCLSID(clsid);
-        }
-    }
-
     [ComVisible(true)]
     [ProgId("SwDocumentMgr.SwDMClassFactory.1")]
     [Guid("00AB5D8D-2B8F-416B-9761-92FACC8872BE")]

@@ -506,7 +506,7 @@ namespace AlvaLio
             // of them can be the first to need it.
             if (swClassFact == null)
             {
-                swClassFact = Activator.CreateInstance(SwDMRegistration.GetTypeFromProgID("SwDocumentMgr.SwDMClassFactory.1")) as SwDMClassFactory;
+                swClassFact = Activator.CreateInstance(Type.GetTypeFromProgID("SwDocumentMgr.SwDMClassFactory.1")) as SwDMClassFactory;
                 swDocMgr = swClassFact.GetApplication(sLicenseKey);
             }
             // If there is nothing to repair, just log the successful msg and exit
@@ -859,7 +859,7 @@ namespace AlvaLio
             {
                 if (swClassFact == null)
                 {
-                    swClassFact = Activator.CreateInstance(SwDMRegistration.GetTypeFromProgID("SwDocumentMgr.SwDMClassFactory.1")) as SwDMClassFactory;
+                    swClassFact = Activator.CreateInstance(Type.GetTypeFromProgID("SwDocumentMgr.SwDMClassFactory.1")) as SwDMClassFactory;
                     swDocMgr = swClassFact.GetApplication(sLicenseKey);
                 }
                 SwDmDocumentType swDocType = GetSolidWorksFileType(item.ToLower());
@@ -1041,7 +1041,7 @@ namespace AlvaLio
             ReturnValues_e missingDataFound = ReturnValues_e.None;
 
             if( swClassFact == null) {
-                swClassFact = Activator.CreateInstance(SwDMRegistration.GetTypeFromProgID("SwDocumentMgr.SwDMClassFactory.1")) as SwDMClassFactory;
+                swClassFact = Activator.CreateInstance(Type.GetTypeFromProgID("SwDocumentMgr.SwDMClassFactory.1")) as SwDMClassFactory;
                 swDocMgr = swClassFact.GetApplication(sLicenseKey);
             }
             foreach (var filePath in this.AllFiles)
@@ -1362,7 +1362,7 @@ namespace AlvaLio
         {
             var numFilesMerged = 0;
             if ( swClassFact == null) {
-                swClassFact = Activator.CreateInstance(SwDMRegistration.GetTypeFromProgID("SwDocumentMgr.SwDMClassFactory.1")) as SwDMClassFactory;
+                swClassFact = Activator.CreateInstance(Type.GetTypeFromProgID("SwDocumentMgr.SwDMClassFactory.1")) as SwDMClassFactory;
                 swDocMgr = swClassFact.GetApplication(sLicenseKey);
             }
             string masterFile = Path.Combine(master.Path, master.FileName);
@@ -1870,7 +1870,7 @@ namespace AlvaLio
             int swCurVer = 14000;
             
             if (swClassFact == null) {
-                swClassFact = Activator.CreateInstance(SwDMRegistration.GetTypeFromProgID("SwDocumentMgr.SwDMClassFactory.1")) as SwDMClassFactory;
+                swClassFact = Activator.CreateInstance(Type.GetTypeFromProgID("SwDocumentMgr.SwDMClassFactory.1")) as SwDMClassFactory;
                 swDocMgr = swClassFact.GetApplication(sLicenseKey);
             }
             SwDmDocumentType swDocType = GetSolidWorksFileType(filePath.ToLower());

@@ -145,7 +145,7 @@ namespace SW3DSearch.SWWPFControls {
             }
 
             // Create a class factory instance
-            Type classType = SolidWorks.Interop.swdocumentmgr.SwDMRegistration.GetTypeFromCLSID(new Guid("00AB5D8D-2B8F-416B-9761-92FACC8872BE"));
+            Type classType = Type.GetTypeFromCLSID(new Guid("00AB5D8D-2B8F-416B-9761-92FACC8872BE"));
             SolidWorks.Interop.swdocumentmgr.SwDMClassFactory dmClassFact = (SolidWorks.Interop.swdocumentmgr.SwDMClassFactory)Activator.CreateInstance(classType);
 
             if (msgRequired)
@@ -302,7 +302,7 @@ namespace SW3DSearch.SWWPFControls {
                                                         if (getTopAssymCancelSource.Token.IsCancellationRequested)
                                                             return null;
 
-                                                        Type classType = SolidWorks.Interop.swdocumentmgr.SwDMRegistration.GetTypeFromCLSID(new Guid("00AB5D8D-2B8F-416B-9761-92FACC8872BE"));
+                                                        Type classType = Type.GetTypeFromCLSID(new Guid("00AB5D8D-2B8F-416B-9761-92FACC8872BE"));
                                                         SolidWorks.Interop.swdocumentmgr.SwDMClassFactory dmClassFact = (SolidWorks.Interop.swdocumentmgr.SwDMClassFactory)Activator.CreateInstance(classType);
 
                                                         return GetTopAssemblies(assemblyfiles, new SWDocumentManagerData(dmClassFact));
