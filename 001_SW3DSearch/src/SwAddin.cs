@@ -110,6 +110,28 @@ namespace SW3DSearch
         /// </summary>
         public DialogResult OpenDialogCmd(SWInternalLib.ISW3DSearchHelper p3DSearchInterface, out string[] plmIds, out int openMode, out bool useSpeedPak, out bool loadHiddenComps)
         {
+            return ShowOpenDialog((cefBro, cefHandler) => new OpenDialog(cefBro, cefHandler, p3DSearchInterface),
+                out plmIds, out openMode, out useSpeedPak, out loadHiddenComps);
+        }
+
+        /// <summary>
+        /// Opens the open dialog to browse the drive on the host's behalf, under the host's title. The
+        /// filter flags choose the filter buttons shown and whether "This PC" is offered; a specific
+        /// file is searched for. The results are those of OpenDialogCmd.
+        /// </summary>
+        public DialogResult BrowseDialogCmd(SWInternalLib.ISW3DSearchHelper p3DSearchInterface, int filterFlags, string title, string specificFile, bool isFromGetDrawings,
+            out string[] plmIds, out int openMode, out bool useSpeedPak, out bool loadHiddenComps)
+        {
+            return ShowOpenDialog((cefBro, cefHandler) => new OpenDialog(cefBro, cefHandler, p3DSearchInterface, filterFlags, title, specificFile, isFromGetDrawings),
+                out plmIds, out openMode, out useSpeedPak, out loadHiddenComps);
+        }
+
+        /// <summary>
+        /// Shows the open dialog that createDialog makes with the search browser and its handler.
+        /// </summary>
+        private static DialogResult ShowOpenDialog(Func<SWCEFComBrowser, SYLERIX3DECEFBrowserHandler, OpenDialog> createDialog,
+            out string[] plmIds, out int openMode, out bool useSpeedPak, out bool loadHiddenComps)
+        {
             SWCEFComBrowser searchCefBro = null, bookmarkCefBro = null;
             GetCEFBrowserAndHandler(ref searchCefBro, ref m_searchCefHandler);
             GetCEFBrowserAndHandler(ref bookmarkCefBro, ref m_bookmarkCefHandler);
@@ -118,7 +140,7 @@ namespace SW3DSearch
             bookmarkCefBro.URL = SWBookmarksDefs.GetBookmarksUrl();
             try
             {
-                using (var dlg = new OpenDialog(searchCefBro, m_searchCefHandler, p3DSearchInterface))
+                using (var dlg = createDialog(searchCefBro, m_searchCefHandler))
                 {
                     dlg.SetBookmarkData(bookmarkCefBro);
                     dlg.RegisterCEFHandlerKeyStrokeEvent(m_searchCefHandler, m_bookmarkCefHandler);

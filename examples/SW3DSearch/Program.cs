@@ -7,7 +7,7 @@ using SW3DSearch;
 
 // Plays the host's part for the add-in: loads SwAddin, connects it, runs its commands, plays the
 // drive page that posts a selection back through the host, and prints what comes back. The add-in's
-// WPF views do not run under Mono, so the open and share commands stop there (and say so).
+// WPF views do not run under Mono, so the share, open and browse commands stop there (and say so).
 internal static class Program
 {
     [STAThread]
@@ -55,10 +55,19 @@ internal static class Program
         // The host hands in its search helper (its own interface, embedded in the add-in); none here.
         // On OK the out arguments hold the selected files' ids, the open mode, SpeedPak and hidden components.
         var open = new object[5];
-        Run("open", () => Console.WriteLine("open dialog: " + typeof(SwAddin).GetMethod("OpenDialogCmd").Invoke(addin, open)
-            + ", files: " + string.Join(" ", (string[])open[1]) + ", mode " + open[2] + ", SpeedPak " + open[3] + ", hidden components " + open[4]));
+        Run("open", () => Console.WriteLine("open dialog: " + typeof(SwAddin).GetMethod("OpenDialogCmd").Invoke(addin, open) + Choices(open)));
+        // Browsing for the host: part and assembly filters, "This PC" offered, one file searched for.
+        var browse = new object[] { null, 0x10 | 0x20 | 0x40, "Insert Component", "bracket.sldprt", false, null, null, null, null };
+        Run("browse", () => Console.WriteLine("browse dialog: " + typeof(SwAddin).GetMethod("BrowseDialogCmd").Invoke(addin, browse) + Choices(browse)));
 
         Console.WriteLine("disconnected: " + addin.DisconnectFromSW());
+    }
+
+    // The open and browse commands' last four arguments, as the host reads them.
+    private static string Choices(object[] args)
+    {
+        int n = args.Length;
+        return ", files: " + string.Join(" ", (string[])args[n - 4]) + ", mode " + args[n - 3] + ", SpeedPak " + args[n - 2] + ", hidden components " + args[n - 1];
     }
 
     private static void Run(string command, Action action)
