@@ -51,6 +51,7 @@ namespace SW3DSearch
         // SetSWTabRadioButtonStyle.
         this.Font = new Font(this.Font.FontFamily, this.Font.Size, FontStyle.Regular, GraphicsUnit.Pixel);
         if (this.DisabledStateImage != null) this.Image = this.DisabledStateImage;
+        m_tempImage = this.Image;
       }
       else
       {
@@ -87,9 +88,9 @@ namespace SW3DSearch
 
     protected override void OnPaint(PaintEventArgs pevent)
     {
-      // Custom painting is used only for ImageBeforeText, which SetSWTabRadioButtonStyle sets. Any
-      // other layout uses default painting.
-      if (this.TextImageRelation == TextImageRelation.ImageBeforeText)
+      // Custom painting is used only for ImageBeforeText, which SetSWTabRadioButtonStyle sets, with
+      // an image assigned. Any other case uses default painting.
+      if (this.TextImageRelation == TextImageRelation.ImageBeforeText && this.Image != null)
       {
         if (this.Checked)
           pevent.Graphics.Clear(this.FlatAppearance.CheckedBackColor);
