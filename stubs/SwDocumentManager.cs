@@ -165,7 +165,8 @@ namespace SolidWorks.Interop.swdocumentmgr
     [Flags]
     public enum SwDmSearchFilters
     {
-        SwDmSearchInContextReference = 1
+        SwDmSearchInContextReference = 1,
+        SwDmSearchExternalReference = 2
     }
 
     public enum swDm3DExperienceCfgType_e

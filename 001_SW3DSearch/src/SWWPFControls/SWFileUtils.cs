@@ -28,7 +28,8 @@ namespace SW3DSearch.SWWPFControls {
             dmSearchOpt = dmApp.GetSearchOptionObject();
             // This filter decides which references GetAllExternalReferences returns in the
             // top-assembly scan.
-            dmSearchOpt.SearchFilters = (int)SolidWorks.Interop.swdocumentmgr.SwDmSearchFilters.SwDmSearchInContextReference;
+            dmSearchOpt.SearchFilters = (int)(SolidWorks.Interop.swdocumentmgr.SwDmSearchFilters.SwDmSearchExternalReference |
+                                              SolidWorks.Interop.swdocumentmgr.SwDmSearchFilters.SwDmSearchInContextReference);
         }
     }
 
@@ -347,14 +348,21 @@ namespace SW3DSearch.SWWPFControls {
             {
                 SolidWorks.Interop.swdocumentmgr.SwDmDocumentOpenError openError = SolidWorks.Interop.swdocumentmgr.SwDmDocumentOpenError.swDmDocumentOpenErrorFail;
                 SolidWorks.Interop.swdocumentmgr.SwDMDocument18 dmDoc = (SolidWorks.Interop.swdocumentmgr.SwDMDocument18)dmApp?.GetDocument(dmDocPath, dmDocType, true, out openError);
-                if (openError.Equals(SolidWorks.Interop.swdocumentmgr.SwDmDocumentOpenError.swDmDocumentOpenErrorNone))
+                try
                 {
-                    dynamic extRefObjs = dmDoc?.GetAllExternalReferences(dmSearchOpt);
-                    if (extRefObjs != null && extRefObjs is string[])
+                    if (openError.Equals(SolidWorks.Interop.swdocumentmgr.SwDmDocumentOpenError.swDmDocumentOpenErrorNone))
                     {
-                        externalRefObjs = extRefObjs as string[];
-                        return true;
+                        dynamic extRefObjs = dmDoc?.GetAllExternalReferences(dmSearchOpt);
+                        if (extRefObjs != null && extRefObjs is string[])
+                        {
+                            externalRefObjs = extRefObjs as string[];
+                            return true;
+                        }
                     }
+                }
+                finally
+                {
+                    dmDoc?.CloseDoc();
                 }
             }
             catch (Exception)
