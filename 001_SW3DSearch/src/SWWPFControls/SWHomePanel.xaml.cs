@@ -128,6 +128,7 @@ namespace SW3DSearch.SWWPFControls
         private void InitRecentFilesData()
         {
             RecentFiles = new ObservableCollection<SWFile>(SWFileUtils.GetSWRecentFiles());
+            areTopAssembliesRetrieved = false;
         }
 
         private void RecentFiles_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
@@ -162,8 +163,8 @@ namespace SW3DSearch.SWWPFControls
 
 
         /// <summary>
-        /// Once a top-assembly lookup succeeds it is not repeated. A failed lookup leaves this
-        /// false, so the next eTopAssy filter tries again.
+        /// Once a top-assembly lookup succeeds it is not repeated until the recent list is
+        /// reloaded. A failed lookup leaves this false, so the next eTopAssy filter tries again.
         /// </summary>
         private bool areTopAssembliesRetrieved = false;
         private IInputElement lastFocussedElement = null;
