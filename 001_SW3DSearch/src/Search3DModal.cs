@@ -105,12 +105,12 @@ namespace SW3DSearch
                     else
                     {
                         // With no filter buttons and no default, ECAD masters are OR-ed in when
-                        // the add-in is loaded; that OR has no outer parentheses, so a user clause
-                        // appended below binds only to the last term.
+                        // the add-in is loaded; that OR has outer parentheses, so a user clause
+                        // appended below applies to every term.
                         if (Utils.IsAddinLoaded("cwSWAddIn.dll"))
                         {
-                            ret = "(ds6w_58_cadmaster: SOLIDWORKS) OR " +
-                        "(ds6w_58_cadmaster: ALTIUM) OR (ds6w_58_cadmaster: CADENCEALLEGRO)";
+                            ret = "((ds6w_58_cadmaster: SOLIDWORKS) OR " +
+                        "(ds6w_58_cadmaster: ALTIUM) OR (ds6w_58_cadmaster: CADENCEALLEGRO))";
                         }
                         else
                             ret = "(ds6w_58_cadmaster: SOLIDWORKS)";
