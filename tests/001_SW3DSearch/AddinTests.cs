@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -304,6 +305,27 @@ namespace Tests.SW3DSearch
                 // A folder the service does not know ends the walk with what was built.
                 folders["F1"] = null;
                 Assert.Equal(@"Projects\Parts", WF3DDriveFolderBrowserDialog.Get3DDriveFolderPathAsync(client, service.Url, "F3", "R1132").Result);
+            }
+
+            // A drive that takes the request and never answers: the caller gets no path once its
+            // five seconds are up.
+            var before = SwAddin.SwApp;
+            var driveUrl = typeof(WF3DDriveFolderBrowserDialog).GetField("m_3DDriveUrl", BindingFlags.NonPublic | BindingFlags.Static);
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            try
+            {
+                SwAddin.SwApp = new SldWorksApplication().Application;
+                driveUrl.SetValue(null, "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port);
+                var clock = Stopwatch.StartNew();
+                Assert.Equal("", WF3DDriveFolderBrowserDialog.Get3DDriveFolderPath("F3"));
+                Assert.InRange(clock.Elapsed.TotalSeconds, 4, 30);
+            }
+            finally
+            {
+                silent.Stop();
+                driveUrl.SetValue(null, "");
+                SwAddin.SwApp = before;
             }
         }
 

@@ -207,8 +207,8 @@ namespace SW3DSearch.Share
                 // Task.Run keeps the awaits in the async walk off the caller's synchronization
                 // context, so blocking on the task from the UI thread does not deadlock.
                 var t = Task.Run(() => Get3DDriveFolderPathAsync(httpClient, m_3DDriveUrl, folderID, tenantId));
-                t.Wait(5000);
-                folderPath = t.Result;
+                if (t.Wait(5000))
+                    folderPath = t.Result;
             }
             return folderPath;
         }
