@@ -49,7 +49,7 @@ namespace SW3DSearch
         {
           // Allows 255 characters. A longer ini value is truncated.
           var sb = new System.Text.StringBuilder(255);
-          var n = GetPrivateProfileString("OEMNAME", "OEMREGISTRYNAME", "NONE", sb, 255, sPath);
+          var n = GetPrivateProfileString("OEMNAME", "OEMREGISTRYNAME", "", sb, 255, sPath);
           var s = sb.ToString();
           // A value of three characters or fewer keeps the default root.
           if (s.Length > 3)
