@@ -132,10 +132,11 @@ namespace SW3DSearch
                 // If tenantId is null, ToLower throws, and the catch returns an empty string.
                 var task = Task.Run( () => GetServiceUrlAsync( httpClient, passportUrl, myAppsUrl, tenantId.ToLower(), serviceName ) );
 
-                task.Wait( TimeSpan.FromMilliseconds( 5000 ) );
+                bool completed = task.Wait( TimeSpan.FromMilliseconds( 5000 ) );
                 // Any exception from the task is caught below, so every failure yields an empty
                 // string.
-                result = task.Result;
+                if ( completed )
+                    result = task.Result;
             }
             catch(Exception )
             {
