@@ -53,7 +53,7 @@ namespace AlvaLio
                 return;
             }
 
-            if (MasterGrid.Columns[2].GetCellContent(MasterGrid.Items[MasterGrid.SelectedIndex]).GetType() == typeof(TextBox))
+            if (MasterGrid.SelectedIndex >= 0 && MasterGrid.Columns[2].GetCellContent(MasterGrid.Items[MasterGrid.SelectedIndex])?.GetType() == typeof(TextBox))
             {
                 e.CanExecute = true;
             }
