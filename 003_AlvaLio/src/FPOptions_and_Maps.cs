@@ -80,6 +80,7 @@ namespace AlvaLio
 
             // Construct the data grid, initializing it with any data passed into the editor.
             this.CPGridList = new ObservableCollection<CPGridEntry>();
+            this.CustomPropChecks = (inputChecks != null) ? new Dictionary<string, string>(inputChecks) : new Dictionary<string, string>();
             // A null or empty input gives only the blank row added below.
             if (inputChecks != null)
             {
@@ -144,10 +145,8 @@ namespace AlvaLio
 
         private void CancelBtn_Click(object sender, RoutedEventArgs e)
         {
-            // Cancel returns an empty set of checks, not the ones passed in. Closing from the
-            // title bar runs neither handler, so CustomPropChecks and the saved position stay as
-            // they were.
-            this.CustomPropChecks = new Dictionary<string,string>();
+            // Cancel returns the checks that were passed in. Closing from the title bar runs
+            // neither handler, so CustomPropChecks and the saved position stay as they were.
             this.WriteRegKeys();
             this.Close();
         }
