@@ -607,7 +607,7 @@ namespace AlvaLio
             foreach (string filePath in this.FilesWithShortNames)
             {
                 //Is read-only file
-                if(IsFileReadOnly(filePath) ) {
+                if(!correctedFileMap.ContainsValue(filePath) && IsFileReadOnly(filePath) ) {
                     this.GetFilePrepLogger().Log(String.Format(ResString.GetResourceString(ResourceStrings.ErrorLog), Quotize(filePath)));
                     this.ReadOnlyFilesExist = true;
                     continue;
@@ -1181,7 +1181,9 @@ namespace AlvaLio
             if (swDocType == SwDmDocumentType.swDmDocumentUnknown)
                 return;
 
-            SwDMDocument24 swDoc = (SwDMDocument24)swDocMgr.GetDocument(filePath, swDocType, true /*readOnly*/, out SwDmDocumentOpenError swError);
+            bool foundDoc = this.PathToDocMap.TryGetValue(filePath, out SwDMDocument24 swDoc);
+            if (!foundDoc)
+                swDoc = (SwDMDocument24)swDocMgr.GetDocument(filePath, swDocType, true /*readOnly*/, out SwDmDocumentOpenError swError);
             if (swDoc != null)
             {
                 this.PathToDocMap[filePath] = swDoc;
@@ -1226,7 +1228,9 @@ namespace AlvaLio
             if (swDocType == SwDmDocumentType.swDmDocumentUnknown)
                 return;
 
-            SwDMDocument24 swDoc = (SwDMDocument24)swDocMgr.GetDocument(filePath, swDocType, true /*readOnly*/, out SwDmDocumentOpenError swError);
+            bool foundDoc = this.PathToDocMap.TryGetValue(filePath, out SwDMDocument24 swDoc);
+            if (!foundDoc)
+                swDoc = (SwDMDocument24)swDocMgr.GetDocument(filePath, swDocType, true /*readOnly*/, out SwDmDocumentOpenError swError);
             if (swDoc != null)
             {
                 var creationDate = swDoc.CreationDate2;
