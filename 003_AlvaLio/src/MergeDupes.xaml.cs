@@ -289,6 +289,11 @@ namespace AlvaLio
             ContextMenu cm = fe.ContextMenu;
 
             DupesGridEntry dgi = DupesGrid.SelectedItem as DupesGridEntry;
+            if (dgi == null)
+            {
+                e.Handled = true;
+                return;
+            }
             bool Enabled = (!dgi.IsMaster && !dgi.DoMerge);
             MenuItem mi = (MenuItem)cm.Items[1];
             mi.IsEnabled = Enabled;
