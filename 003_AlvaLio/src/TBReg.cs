@@ -134,7 +134,7 @@ namespace AlvaLio
             // Get the subkey
             string sSubKey = @"software\" + _appname + "\\" + sPreviousVersion + "\\" + _subkey;
 
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(sSubKey, bReadOnly);
+            RegistryKey key = Registry.CurrentUser.OpenSubKey(sSubKey, !bReadOnly);
 
             if (key != null)
             {
@@ -161,7 +161,7 @@ namespace AlvaLio
 
             try
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(sSubKey, bReadOnly);
+                RegistryKey key = Registry.CurrentUser.OpenSubKey(sSubKey, !bReadOnly);
                 if (key != null)
                 {
                     oKeyValue = key.GetValue(sKeyName);
@@ -170,7 +170,7 @@ namespace AlvaLio
                         return oKeyValue;
                     }
                 }
-                key = Registry.LocalMachine.OpenSubKey(sSubKey, bReadOnly);
+                key = Registry.LocalMachine.OpenSubKey(sSubKey, !bReadOnly);
                 if (key != null)
                 {
                     oKeyValue = key.GetValue(sKeyName);
