@@ -33,8 +33,7 @@ namespace AlvaLio
 
         /// <summary>
         /// The root name is looked up once per process and cached in a static field. reg.ini beside
-        /// the executable can replace it, but only with a name longer than three characters, so the
-        /// "NONE" default is never used.
+        /// the executable can replace it, but only with a name longer than three characters.
         /// </summary>
         private String GetRootRegistryName()
         {
@@ -50,7 +49,7 @@ namespace AlvaLio
                     // that solidworks.  By default it should be in the same 
                     // directory.
                     StringBuilder temp = new StringBuilder(255);
-                    GetPrivateProfileString("OEMNAME", "OEMREGISTRYNAME", "NONE", temp, 255, szIniFileName);
+                    GetPrivateProfileString("OEMNAME", "OEMREGISTRYNAME", "", temp, 255, szIniFileName);
 
                     string nameString = temp.ToString();
                     if (nameString.Length > 3)
