@@ -91,7 +91,7 @@ namespace Tests.AlvaLio
             while (!File.Exists(Path.Combine(dir, "CADAddins.sln")))
                 dir = Path.GetDirectoryName(dir);
             XNamespace x = "http://schemas.microsoft.com/winfx/2006/xaml";
-            var strings = XDocument.Load(Path.Combine(dir, "003_AlvaLio", "src", "lang", "english", "sldbuppdictionary.xaml"))
+            var strings = XDocument.Load(Path.Combine(dir, "AlvaLio", "src", "lang", "english", "sldbuppdictionary.xaml"))
                                    .Root.Elements().ToDictionary(e => (string)e.Attribute(x + "Key"), e => e.Value);
 
             foreach (var key in strings.Keys)
