@@ -22,8 +22,8 @@ namespace ixsaLia
         /// <summary>
         /// The root name is computed once per process and cached in a static field. reg.ini is
         /// looked for beside the executable, or two folders up when the named executable exists
-        /// there. An OEMREGISTRYNAME of three characters or fewer, including the "NONE" default,
-        /// keeps the built-in name.
+        /// there. A missing OEMREGISTRYNAME, or one of three characters or fewer, keeps the built-in
+        /// name.
         /// </summary>
         private string getRootRegistryName()
         {
@@ -46,7 +46,7 @@ namespace ixsaLia
                 {
                     // The capacity must match the size passed to GetPrivateProfileString.
                     StringBuilder OEMName = new StringBuilder(255);
-                    GetPrivateProfileString("OEMNAME", "OEMREGISTRYNAME", "NONE", OEMName, 255, pathToRegINI);
+                    GetPrivateProfileString("OEMNAME", "OEMREGISTRYNAME", "", OEMName, 255, pathToRegINI);
                     string sOEM = OEMName.ToString();
                     if ((sOEM.Length > 3))
                     {
