@@ -240,14 +240,14 @@ namespace SW3DSearch
             if (mLastEvent == null) return;
 
             JavaScriptSerializer serializer = new JavaScriptSerializer();
-            var renderObj = serializer.Deserialize<Dictionary<string, object>>(mLastEvent);
+            var eventData = serializer.Deserialize<Dictionary<string, object>>(mLastEvent);
 
-            if (renderObj != null)
+            if (eventData != null)
             {
                 OpenDialog theCurrentOpenDlg = OpenDialogInstance.Get();
 
                 object opVal;
-                if (renderObj.TryGetValue("operation", out opVal))
+                if (eventData.TryGetValue("operation", out opVal))
                 {
                     if (((string)opVal).Equals("readyForInit"))
                     {
@@ -273,24 +273,24 @@ namespace SW3DSearch
                         theCurrentOpenDlg.IsLastBKExpantionSuccessful = true;
                     }                    
                 }
-                else if (renderObj.ContainsKey("selectedObjectsInContent"))
+                else if (eventData.ContainsKey("selectedObjectsInContent"))
                 {
                     mLastSelected = mLastEvent;
                     theCurrentOpenDlg.OnBookmarkFilesSelected(mLastEvent);
                 }
-                else if (renderObj.ContainsKey("doubleClickonContentInBookmark"))
+                else if (eventData.ContainsKey("doubleClickonContentInBookmark"))
                 {
                     mLastSelected = mLastEvent;                   
                     theCurrentOpenDlg.PerformDoubleClick();
                 }
-                else if (renderObj.TryGetValue("selectedBookmarkInTree", out opVal))
+                else if (eventData.TryGetValue("selectedBookmarkInTree", out opVal))
                 {
                     // The JSON is read a second time as typed BookmarkItem values, so the chosen
                     // bookmark arrives as an object and not as a loose dictionary.
                     Dictionary<string, BookmarkItem> bkVal = serializer.Deserialize<Dictionary<string, BookmarkItem>>(mLastEvent);
                     theCurrentOpenDlg.LastSelectedBookmark = bkVal["selectedBookmarkInTree"];
                 }
-                else if (renderObj != null && renderObj.ContainsKey("BookmarkFilterReady"))
+                else if (eventData != null && eventData.ContainsKey("BookmarkFilterReady"))
                 {
                     // The custom format filter goes on the bookmarks only when the dialog was
                     // opened for one particular file format.
@@ -305,13 +305,13 @@ namespace SW3DSearch
             if (mLastEvent == null) return;
 
             JavaScriptSerializer serializer = new JavaScriptSerializer();
-            var renderObj = serializer.Deserialize<Dictionary<string, object>>(mLastEvent); 
+            var eventData = serializer.Deserialize<Dictionary<string, object>>(mLastEvent); 
 
-            if (renderObj != null)
+            if (eventData != null)
             {
                 string evt = "";
                 object oVal = null;
-                if (renderObj.TryGetValue("event", out oVal))
+                if (eventData.TryGetValue("event", out oVal))
                 {
                     evt = (string)oVal;
                     if (evt.Equals("search_ready"))
@@ -439,8 +439,7 @@ namespace SW3DSearch
         public void Stop(string iDebug)
         {
             sw.Stop();
-            string strVEHO = iDebug + " " + sw.Elapsed.ToString();
-            SWDebug.Print(strVEHO);
+            SWDebug.Print(iDebug + " " + sw.Elapsed.ToString());
         }
     }
 
@@ -461,8 +460,7 @@ namespace SW3DSearch
     {
         public static string GetBookmarksUrl()
         {
-            string BkURL = Utils.GetSpaceURL() + "/webapps/BookmarkEditorWebInWin/BookmarkWebInWin.html";
-            return BkURL;
+            return Utils.GetSpaceURL() + "/webapps/BookmarkEditorWebInWin/BookmarkWebInWin.html";
         }
 
         /// <summary>
@@ -539,11 +537,11 @@ namespace SW3DSearch
                     {
                         string scStr = scRespContent.ReadAsStringAsync().Result;
                         var serializer = new JavaScriptSerializer();
-                        var renderObj = serializer.Deserialize<Dictionary<string, object>>(scStr);
+                        var securityContextData = serializer.Deserialize<Dictionary<string, object>>(scStr);
                         object oVal;
                         // The fetch request below sends this header, so the security context must
                         // be read first. If the key is missing, an empty header is sent.
-                        if (renderObj.TryGetValue("SecurityContext", out oVal))
+                        if (securityContextData.TryGetValue("SecurityContext", out oVal))
                             securityContext = oVal as string;
                     }
                 }
@@ -565,9 +563,9 @@ namespace SW3DSearch
 
                 using (HttpResponseMessage responseMessage_fetchurl = client.PostAsync(serviceUrl, content_fetchurl).Result)
                 {
-                    using (HttpContent respContent_task = responseMessage_fetchurl.Content)
+                    using (HttpContent fetchRespContent = responseMessage_fetchurl.Content)
                     {
-                        returnData = respContent_task.ReadAsStringAsync().Result;
+                        returnData = fetchRespContent.ReadAsStringAsync().Result;
                     }
                 }
 
@@ -591,7 +589,7 @@ namespace SW3DSearch
             string[] scopes = { "F948A2FA-EC79-4E7A-9C77-DD3B601CDF97" };
 
             SWDSInternalLib.Token scopeToken = mydsInternal.GetToken("SW3DSearchAddin", scopes);
-            string url = mydsInternal.GetLoginInformation(scopeToken, 1);
+            string url = mydsInternal.GetLoginInformation(scopeToken, (int)SWDSInternalLib.swLoginInformationOption_e.PlatformURL);
 
             // An empty login URL is returned as it is, without the query string.
             if (string.IsNullOrEmpty(url))
@@ -601,9 +599,7 @@ namespace SW3DSearch
             // The trailing slash keeps the query directly after the path.
             if (!url.EndsWith("/")) url += "/";
 
-            string my3DSearchUrl = url;
-            string URL = my3DSearchUrl + "?addinmode=solidworks&lockedapp=true&activeLargeView";
-            return URL;
+            return url + "?addinmode=solidworks&lockedapp=true&activeLargeView";
         }        
 
         /// <summary>
@@ -628,8 +624,7 @@ namespace SW3DSearch
 
             var tasksWithFiles = await GetMyTasksWithFilesAsync(client, spaceURL, tenantID);
             var taskIds = await FilterMyTasksForSWFilesAsync(client, spaceURL, tenantID, tasksWithFiles);
-            var searchPattern = Get3DSearchFilterStringForPLMIds(taskIds);
-            return searchPattern;
+            return Get3DSearchFilterStringForPLMIds(taskIds);
         }
 
         private static string Get3DSearchFilterStringForPLMIds(List<string> plmIds)
@@ -646,20 +641,20 @@ namespace SW3DSearch
             }
             // Ids are joined with " BOR ", e.g. A and B give "physicalid:(A BOR B)". No tasks
             // gives an empty string after the message box.
-            var search3D_StartString = @"physicalid:(";
+            var searchFilter = @"physicalid:(";
             for (int i = 0; i < totalNumberOfTasks; i++)
             {
                 var taskId = plmIds[i];
 
                 if(i < (totalNumberOfTasks -1))
-                    search3D_StartString = search3D_StartString + taskId + " BOR ";
+                    searchFilter = searchFilter + taskId + " BOR ";
                 else
-                    search3D_StartString += taskId;
+                    searchFilter += taskId;
             }
 
-            search3D_StartString += ")";
+            searchFilter += ")";
 
-            return search3D_StartString;
+            return searchFilter;
         }
 
         private static async Task<List<string>> FilterMyTasksForSWFilesAsync(HttpClient client, string spaceURL, string tenantID, Dictionary<string, List<string>> tasksWithFiles)
@@ -754,8 +749,7 @@ namespace SW3DSearch
                         TaskWebServiceOutput twsoObj = (TaskWebServiceOutput)dcjs.ReadObject(memstream);
                         if (twsoObj != null && twsoObj.Success && twsoObj.Items > 0)
                         {
-                            TWSTask[] twsTasks = twsoObj.Data;
-                            foreach (TWSTask task in twsTasks)
+                            foreach (TWSTask task in twsoObj.Data)
                             {
                                
                                 // Completed tasks are skipped, so only open tasks add files.

@@ -242,10 +242,10 @@ namespace SW3DSearch.SWWPFControls
         /// </summary>
         private void RecentFilesListView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            var OpenDialogu = OpenDialogInstance.Get();
+            var openDialog = OpenDialogInstance.Get();
             foreach (SWFile removedFile in e.RemovedItems)
             {
-                OpenDialogu.ActiveTabFilesData.FileIdVSTypeMap.Remove(removedFile.FullName);
+                openDialog.ActiveTabFilesData.FileIdVSTypeMap.Remove(removedFile.FullName);
             }
 
             if (e.AddedItems.Count > 0)
@@ -254,24 +254,24 @@ namespace SW3DSearch.SWWPFControls
                 // This is computed from the map before the loop below updates the data. It is true
                 // only for a single selected file outside the platform: 0 already in the map plus
                 // 1 added gives 1, which shows it; 1 plus 1 gives 2, which hides it.
-                OpenDialogu.ActiveTabFilesData.ShowConfigNDisplayStates = ((OpenDialogu.ActiveTabFilesData.FileIdVSTypeMap.Count() + addedFiles.Count) == 1) && !(addedFiles[0].IsIn3DExpPlatform);
+                openDialog.ActiveTabFilesData.ShowConfigNDisplayStates = ((openDialog.ActiveTabFilesData.FileIdVSTypeMap.Count() + addedFiles.Count) == 1) && !(addedFiles[0].IsIn3DExpPlatform);
 
                 foreach (var fileData in addedFiles)
                 {
-                    Utils.GetFileInfoAndUpdateData(fileData.FullName, fileData.SWFileType, OpenDialogu.ActiveTabFilesData);
+                    Utils.GetFileInfoAndUpdateData(fileData.FullName, fileData.SWFileType, openDialog.ActiveTabFilesData);
                 }
 
                 // SpeedPak options appear only for more than one file, all of them in the work
                 // folder.
-                if ((OpenDialogu.ActiveTabFilesData.FileIdVSTypeMap.Count() > 1) && OpenDialogu.ActiveTabFilesData.AreAllFilesInWorkFolder)
+                if ((openDialog.ActiveTabFilesData.FileIdVSTypeMap.Count() > 1) && openDialog.ActiveTabFilesData.AreAllFilesInWorkFolder)
                 {
-                    OpenDialogu.ActiveTabFilesData.ShowUseSpeedpak = true;
-                    OpenDialogu.ActiveTabFilesData.SpeedPackVisibleIfModeAllows = true;
+                    openDialog.ActiveTabFilesData.ShowUseSpeedpak = true;
+                    openDialog.ActiveTabFilesData.SpeedPackVisibleIfModeAllows = true;
                 }
                         
             }
             // Runs even when files were only deselected, so the dialog reflects removals too.
-            OpenDialogu.UpdateControls();
+            openDialog.UpdateControls();
         }
 
         private void RecentFilesListView_DoubleClick(object sender, MouseButtonEventArgs e)
@@ -295,12 +295,12 @@ namespace SW3DSearch.SWWPFControls
 
         private void UnpinnedItemsMI_Click(object sender, RoutedEventArgs e)
         {
-            var OpenDialogu = OpenDialogInstance.Get();
+            var openDialog = OpenDialogInstance.Get();
             Token token = Utils.GetTokenObject("REMOVE_RECENT_FILES_TOKEN_ID");
             // Entries leave the list only if the app call succeeds; false asks for unpinned files
             // only. ToList copies the matches first, so the collection is not changed while being
             // enumerated.
-            if(((ISldWorksDSInternal)SwAddin.SwApp).RemoveRecentFiles(token, (long)OpenDialogu.Handle, false))
+            if(((ISldWorksDSInternal)SwAddin.SwApp).RemoveRecentFiles(token, (long)openDialog.Handle, false))
             {
                 var recentItems = RecentFiles.Where(file => !file.IsPinned).ToList();
                 recentItems.ForEach(file => RecentFiles.Remove(file));
@@ -310,10 +310,10 @@ namespace SW3DSearch.SWWPFControls
 
         private void AllItemsMI_Click(object sender, RoutedEventArgs e)
         {
-            var OpenDialogu = OpenDialogInstance.Get();
+            var openDialog = OpenDialogInstance.Get();
             Token token = Utils.GetTokenObject("REMOVE_RECENT_FILES_TOKEN_ID");
             // Passing true removes pinned entries as well, matching Clear below.
-            if (((ISldWorksDSInternal)SwAddin.SwApp).RemoveRecentFiles(token, (long)OpenDialogu.Handle, true))
+            if (((ISldWorksDSInternal)SwAddin.SwApp).RemoveRecentFiles(token, (long)openDialog.Handle, true))
                 RecentFiles.Clear();
         }
 

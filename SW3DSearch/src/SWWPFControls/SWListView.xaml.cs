@@ -34,11 +34,11 @@ namespace SW3DSearch.SWWPFControls
                 PropertyGroupDescription groupDescription = new PropertyGroupDescription("IsPinned");
                 view.GroupDescriptions.Add(groupDescription);
 
-                SortDescription sortBy = new SortDescription("IsPinned", ListSortDirection.Descending);
-                view.SortDescriptions.Add(sortBy);
+                SortDescription sortByPinned = new SortDescription("IsPinned", ListSortDirection.Descending);
+                view.SortDescriptions.Add(sortByPinned);
 
-                SortDescription sortByName = new SortDescription("Index", ListSortDirection.Ascending);
-                view.SortDescriptions.Add(sortByName);
+                SortDescription sortByIndex = new SortDescription("Index", ListSortDirection.Ascending);
+                view.SortDescriptions.Add(sortByIndex);
 
                 // _totalPinnedFiles marks the boundary between the pinned block and the rest, and
                 // pin moves insert at that boundary.
@@ -87,7 +87,7 @@ namespace SW3DSearch.SWWPFControls
             if (!System.IO.File.Exists(file.FullName))
                 return;
 
-            (sender as Button).Content = ResourceUtils.GetTextFromRes("showInFolder_Text", "Show in Folder");
+            button.Content = ResourceUtils.GetTextFromRes("showInFolder_Text", "Show in Folder");
         }
 
         private void ShowInFolder_Click(object sender, RoutedEventArgs e)

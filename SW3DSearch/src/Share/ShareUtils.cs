@@ -12,17 +12,18 @@ namespace SW3DSearch.Share
         internal static swShareCommandTab_e GetLastSelectedTab()
         {
             TbReg reg = new TbReg("User Interface\\Toolbars\\Lifecycle and Collaboration\\ShareDialog");
-            // 1 is returned unless the read overwrites it. The cast to swShareCommandTab_e does
-            // not check the number, so a stored value outside the enum passes through unchanged.
-            int defaultVal = 1;
+            // ShareFile is returned unless the read overwrites it. The cast to
+            // swShareCommandTab_e does not check the number, so a stored value outside the enum
+            // passes through unchanged.
+            int defaultVal = (int)swShareCommandTab_e.ShareFile;
             reg.GetIntValue("Last selected tab", ref defaultVal);
             return (swShareCommandTab_e)defaultVal;
         }
 
-        internal static void SetLastSelectedTab(swShareCommandTab_e intValue)
+        internal static void SetLastSelectedTab(swShareCommandTab_e tab)
         {
             TbReg reg = new TbReg("User Interface\\Toolbars\\Lifecycle and Collaboration\\ShareDialog");
-            reg.SetValue("Last selected tab", (int)intValue);
+            reg.SetValue("Last selected tab", (int)tab);
         }
 
         internal static void GetLastSelected3DDriveFolder(out string folderId, out string folderPath)

@@ -57,8 +57,7 @@ namespace SW3DSearch.Share
         /// </summary>
         private static void GetNecessaryURLs(out string tenantId, out string myAppsUrl, out string passportUrl)
         {
-            int appType = SwAddin.SwApp.ApplicationType;
-            bool isDesktopSWApp = (appType == 0);
+            bool isDesktopSWApp = (SwAddin.SwApp.ApplicationType == 0);
             if (isDesktopSWApp)
             {
                 tenantId = Utils.m_SelectedTenantIWithIFWRole;
@@ -217,12 +216,12 @@ namespace SW3DSearch.Share
         /// The path is built by asking the drive service for each folder and then its parent, one
         /// request per level, until a folder has no parent ID.
         /// </summary>
-        public static async Task<string> Get3DDriveFolderPathAsync(HttpClient httpClient, string m_3DDriveUrl, string folderID, string tenantId)
+        public static async Task<string> Get3DDriveFolderPathAsync(HttpClient httpClient, string driveUrl, string folderID, string tenantId)
         {
             string folderPath = string.Empty;
             while (!string.IsNullOrEmpty(folderID))
             {
-                string clientReq = m_3DDriveUrl + "/resources/3ddrive/v1/bos/" + folderID + "?tenant=" + tenantId;
+                string clientReq = driveUrl + "/resources/3ddrive/v1/bos/" + folderID + "?tenant=" + tenantId;
                 // The ID is cleared before each request, so a failed status, an exception or a
                 // reply without "parentid" ends the walk and returns the path built so far.
                 folderID = string.Empty;

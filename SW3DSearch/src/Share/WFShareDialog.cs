@@ -24,11 +24,10 @@ namespace SW3DSearch.Share
             this.DocName = System.IO.Path.GetFileNameWithoutExtension(docPath);
             this.DocFullPathName = docPath;
             this.DocType = docType;
-            int sldApplicationType = SwAddin.SwApp.ApplicationType;
             // ApplicationType 0 is the only value treated as the desktop share.
-            this.IsSWDesktopShare = sldApplicationType == 0;
-            var m_swOut = (SWInternalLib.SldWorksInternal2)SwAddin.SwApp;
-            isUserLoggedIn = m_swOut.GetIsUserLoggedIn();
+            this.IsSWDesktopShare = SwAddin.SwApp.ApplicationType == 0;
+            var swInternal = (SWInternalLib.SldWorksInternal2)SwAddin.SwApp;
+            isUserLoggedIn = swInternal.GetIsUserLoggedIn();
             if (this.IsSWDesktopShare && isUserLoggedIn)
             {
                 //if Tenant selected in SWDesktop doesn't contain the required 3DSwym role, 
@@ -41,7 +40,7 @@ namespace SW3DSearch.Share
             if (IsSWDesktopShare.Equals(false))
                 Is3DSwymRoleEnabled = true;
             IsExternalSharingEnabled = isExternalEnabled;
-            isUseWebHelpEnabled = m_swOut.GetUseWebHelp();
+            isUseWebHelpEnabled = swInternal.GetUseWebHelp();
             // set resource images for WPF based on the DPI of current screen
             Properties.ResourceUtils.InitializeResourceImagesWRTDPIForShareDialog();
             InitializeComponent();
@@ -232,11 +231,8 @@ namespace SW3DSearch.Share
             // other case opens the online topic.
             if (IsSWDesktopShare && isUseWebHelpEnabled == false)
             {
-                // Same value as HID_BASE_RESOURCE, and the two must stay in step. With
-                // IDD_SHARE_DIALOG_CONNECTED_HELP the topic id is 0x20000 + 0xE9D2 = 0x2E9D2.
-                int HID_Base_Resource = 0x20000; 
-
-                int nTopicID = IDD_SHARE_DIALOG_CONNECTED_HELP + HID_Base_Resource; 
+                // With IDD_SHARE_DIALOG_CONNECTED_HELP the topic id is 0x20000 + 0xE9D2 = 0x2E9D2.
+                int nTopicID = IDD_SHARE_DIALOG_CONNECTED_HELP + HID_BASE_RESOURCE; 
                                       
                 string languageString = SwAddin.SwApp.GetCurrentLanguage();
 
