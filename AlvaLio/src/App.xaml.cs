@@ -36,7 +36,7 @@ namespace AlvaLio
             bool spaces = false;
             bool spacesNonSW = false;
             bool extend = false;
-            bool dupes = false;
+            bool interconnect = false;
             bool hcConfigRefs = false;
             bool hcFileRefs = false;
             bool hcConfigOutDate = false;
@@ -65,7 +65,7 @@ namespace AlvaLio
                         case "e":
                             extend = true; break;
                         case "i":
-                            dupes = true; break;
+                            interconnect = true; break;
                         case "inputDir":
                             // A trailing "-inputDir" with no folder after it is ignored.
                             if (i < e.Args.Length - 1)
@@ -93,7 +93,7 @@ namespace AlvaLio
                 || (!Directory.Exists(logDir))
                 || (folderList.Count == 0)
                 || (!Directory.Exists(folderList[0]))
-                || (!spaces && !extend && !dupes && !hcConfigRefs
+                || (!spaces && !extend && !interconnect && !hcConfigRefs
                 && !hcFileRefs && !hcConfigOutDate && !hcFileIncompatibleVersion))
             {
                 return;
@@ -105,7 +105,7 @@ namespace AlvaLio
             fp.AddSourceDirectories(folderList);
             // Dupes is always false here, "-i" feeds the IC parameter, and custom property checks
             // are always empty from the command line.
-            FPOptions options = new FPOptions(false, DupMatchType_e.FileName, spaces, extend, dupes, hcFileRefs, 
+            FPOptions options = new FPOptions(false, DupMatchType_e.FileName, spaces, extend, interconnect, hcFileRefs, 
                                               hcConfigRefs, customPropChecks, hcConfigOutDate, hcFileIncompatibleVersion, 
                                               spacesNonSW);
             fp.Run(options);

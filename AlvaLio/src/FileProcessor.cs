@@ -747,7 +747,7 @@ namespace AlvaLio
                 FilesToConfigNameList[newFilePath] = configNamesHSet;
             }
             // Update maps for 3d incompatible format 
-            found = IncompatibleFiles.TryGetValue(filePath, out string fileIncompatibleList);
+            found = IncompatibleFiles.TryGetValue(filePath, out _);
             if (found)
             {
                 IncompatibleFiles.Remove(filePath);
@@ -967,7 +967,7 @@ namespace AlvaLio
                 if (virCompDocs != null)
                 {
                     // The flags mark which of the returned references are virtual components
-                    string[] brokenRefs = (string[])refDocs; 
+                    string[] refPaths = (string[])refDocs; 
                     bool[] blnVirCompRefs = (bool[])virCompDocs;
                     for(int i = 0; i < blnVirCompRefs.Length; i++ ){
                         if(blnVirCompRefs[i])
@@ -975,7 +975,7 @@ namespace AlvaLio
                             // Maps a virtual component's reference to the parent that contains it.
                             // If the same reference appears under several parents, the last parent
                             // is kept.
-                            this.VirtualCompReferences[brokenRefs[i]] = item;
+                            this.VirtualCompReferences[refPaths[i]] = item;
                         }
                     }
                 }
@@ -1647,10 +1647,10 @@ namespace AlvaLio
                                             this.FilesToOutDateConfigName[filePath].Add(configName);
                                         }
 
-                                        object[] ReferenceArray = (object[])configuration.GetComponents();
-                                        if (ReferenceArray != null)
+                                        object[] components = (object[])configuration.GetComponents();
+                                        if (components != null)
                                         {
-                                            foreach (SwDMComponent6 swDocComp in ReferenceArray)
+                                            foreach (SwDMComponent6 swDocComp in components)
                                             {
                                                 // Components opened here are kept in a local cache,
                                                 // so each one is opened only once per call. They are
@@ -1711,11 +1711,11 @@ namespace AlvaLio
                     }
                     else if (swDocType == SwDmDocumentType.swDmDocumentDrawing)
                     {
-                        var diffDrawViewRefAndAssocConfigHSet = new Dictionary<string, HashSet<string>>();
-                        Object ReferenceArray = swDoc.GetSheets();
-                        if (ReferenceArray != null)
+                        var viewRefToConfigs = new Dictionary<string, HashSet<string>>();
+                        Object sheets = swDoc.GetSheets();
+                        if (sheets != null)
                         {
-                            foreach (SwDMSheet4 swDocSheet in (System.Collections.IEnumerable)ReferenceArray)
+                            foreach (SwDMSheet4 swDocSheet in (System.Collections.IEnumerable)sheets)
                             {
                                 Object refViewArray = swDocSheet.GetViews();
                                 if (refViewArray != null)
@@ -1729,14 +1729,14 @@ namespace AlvaLio
                                         // later lookup lower-cases only the file name of each
                                         // reference, so the two match only when ReferencedDocument
                                         // is a bare file name.
-                                        bool found1 = diffDrawViewRefAndAssocConfigHSet.TryGetValue(refFile.ToLower(), out hSet);
+                                        bool found1 = viewRefToConfigs.TryGetValue(refFile.ToLower(), out hSet);
                                         if (!found1)
                                         {
-                                            diffDrawViewRefAndAssocConfigHSet[refFile.ToLower()] = new HashSet<string>() { referencedConfiguration };
+                                            viewRefToConfigs[refFile.ToLower()] = new HashSet<string>() { referencedConfiguration };
                                         }
                                         else
                                         {
-                                            diffDrawViewRefAndAssocConfigHSet[refFile.ToLower()].Add(referencedConfiguration);
+                                            viewRefToConfigs[refFile.ToLower()].Add(referencedConfiguration);
                                         }
                                     }
                                 }
@@ -1749,7 +1749,7 @@ namespace AlvaLio
                             {
                                 var getViewKeys = new HashSet<string>();
                                 string fileName = Path.GetFileName(fileReference).ToLower();
-                                var foundKey = diffDrawViewRefAndAssocConfigHSet.TryGetValue(fileName, out getViewKeys);
+                                var foundKey = viewRefToConfigs.TryGetValue(fileName, out getViewKeys);
                                 
                                 if (foundKey)
                                 {
@@ -1837,8 +1837,8 @@ namespace AlvaLio
                                         // Configurations whose type is Exchange are counted as
                                         // incompatible. A file appears once in the set however
                                         // many such configurations it has.
-                                        swDm3DExperienceCfgType_e is3Dcompatible = (swDm3DExperienceCfgType_e)configuration.Get3DExperienceType();
-                                        if (is3Dcompatible == swDm3DExperienceCfgType_e.swDm3DExperienceCfgType_Exchange)
+                                        swDm3DExperienceCfgType_e experienceType = (swDm3DExperienceCfgType_e)configuration.Get3DExperienceType();
+                                        if (experienceType == swDm3DExperienceCfgType_e.swDm3DExperienceCfgType_Exchange)
                                         {
                                             missingDataFound = ReturnValues_e.IncompatibleFile;
                                             this.IncompatibleFiles.Add(filePath);
@@ -1915,9 +1915,9 @@ namespace AlvaLio
             ReturnValues_e missingDataFound = ReturnValues_e.None;
             SwDmDocumentType swDocType = GetSolidWorksFileType(filePath.ToLower());
             if (swDocType == SwDmDocumentType.swDmDocumentUnknown) return missingDataFound;
-            // Despite its name, this map only caches component documents that this call opens.
-            // They are closed at the end.
-            Dictionary<string, SwDMDocument24> swModifiedDocs = new Dictionary<string, SwDMDocument24>();
+            // This map caches the component documents that this call opens. They are closed at
+            // the end.
+            Dictionary<string, SwDMDocument24> openedComponentDocs = new Dictionary<string, SwDMDocument24>();
             SwDmDocumentOpenError nOpenError = SwDmDocumentOpenError.swDmDocumentOpenErrorNone;
 
             bool found = PathToDocMap.TryGetValue(filePath, out SwDMDocument24 swDoc);
@@ -1949,12 +1949,12 @@ namespace AlvaLio
                                             iConigMgr.GetConfigurationByName(configName) as SwDMConfiguration8;
                                     if (configuration != null)
                                     {
-                                        object[] ReferenceArray = (object[])configuration.GetComponents();
-                                        if (ReferenceArray != null)
+                                        object[] components = (object[])configuration.GetComponents();
+                                        if (components != null)
                                         {
-                                            foreach (SwDMComponent6 swDocComp in ReferenceArray)
+                                            foreach (SwDMComponent6 swDocComp in components)
                                             {
-                                                bool foundComp = swModifiedDocs.TryGetValue(swDocComp.PathName, out SwDMDocument24 swComponentDoc);
+                                                bool foundComp = openedComponentDocs.TryGetValue(swDocComp.PathName, out SwDMDocument24 swComponentDoc);
                                                 if (!foundComp)
                                                 {
                                                     foundComp = PathToDocMap.TryGetValue(swDocComp.PathName, out swComponentDoc);
@@ -1965,7 +1965,7 @@ namespace AlvaLio
                                                     if (swComponentDoc != null)
                                                     {
                                                         foundComp = true;
-                                                        swModifiedDocs[swDocComp.PathName] = swComponentDoc;
+                                                        openedComponentDocs[swDocComp.PathName] = swComponentDoc;
                                                     }
                                                 }
                                                 if (foundComp)
@@ -2000,11 +2000,11 @@ namespace AlvaLio
                     else if (swDocType == SwDmDocumentType.swDmDocumentDrawing)
                     {
                         // Create Hash Set for Diff Draw view Ref and Its Associated Config
-                        var diffDrawViewRefAndAssocConfigHSet = new Dictionary<string, HashSet<string>>();
-                        Object ReferenceArray = swDoc.GetSheets();
-                        if (ReferenceArray != null)
+                        var viewRefToConfigs = new Dictionary<string, HashSet<string>>();
+                        Object sheets = swDoc.GetSheets();
+                        if (sheets != null)
                         {
-                            foreach (SwDMSheet4 swDocSheet in (System.Collections.IEnumerable)ReferenceArray)
+                            foreach (SwDMSheet4 swDocSheet in (System.Collections.IEnumerable)sheets)
                             {
 
                                 Object refViewArray = swDocSheet.GetViews();
@@ -2015,14 +2015,14 @@ namespace AlvaLio
                                         string refFile = swDocView.ReferencedDocument;
                                         string referencedConfiguration = swDocView.ReferencedConfiguration;
                                         HashSet<string> hSet = new HashSet<string>();
-                                        bool found1 = diffDrawViewRefAndAssocConfigHSet.TryGetValue(refFile.ToLower(), out hSet);
+                                        bool found1 = viewRefToConfigs.TryGetValue(refFile.ToLower(), out hSet);
                                         if (!found1)
                                         {
-                                            diffDrawViewRefAndAssocConfigHSet[refFile.ToLower()] = new HashSet<string>() { referencedConfiguration };
+                                            viewRefToConfigs[refFile.ToLower()] = new HashSet<string>() { referencedConfiguration };
                                         }
                                         else
                                         {
-                                            diffDrawViewRefAndAssocConfigHSet[refFile.ToLower()].Add(referencedConfiguration);
+                                            viewRefToConfigs[refFile.ToLower()].Add(referencedConfiguration);
                                         }
                                     }
                                 }
@@ -2035,7 +2035,7 @@ namespace AlvaLio
                             {
                                 var getViewKeys = new HashSet<string>();
                                 string fileName = Path.GetFileName(fileReference).ToLower();
-                                var foundKey = diffDrawViewRefAndAssocConfigHSet.TryGetValue(fileName, out getViewKeys);
+                                var foundKey = viewRefToConfigs.TryGetValue(fileName, out getViewKeys);
                                 
                                 if (foundKey)
                                 {
@@ -2067,7 +2067,7 @@ namespace AlvaLio
                         }
                     }
                     // Close Files tagged for closing
-                    foreach (var pair in swModifiedDocs)
+                    foreach (var pair in openedComponentDocs)
                     {
                         pair.Value.CloseDoc();
                     }

@@ -184,7 +184,7 @@ namespace AlvaLio
                 // the repeat warning is the one shown.
                 if (isThisFolderCurrentlyValid && isThisFolderLogCurrentlyValid != false && isFolderNew != false && isAccessDenied == false)
                 {
-                    var item = new GridEntry { Folder = (string)browserDialog.DirectoryPath };
+                    var item = new GridEntry { Folder = browserDialog.DirectoryPath };
                     DGCtrl.Items.Add(item);
                     DirList.Add(item.Folder);
 
@@ -273,16 +273,16 @@ namespace AlvaLio
         /// </summary>
         private int ReadRegKeyIncludeNonSWFiles()
         {
-            int bNoSldWrks = 0;
+            int includeNonSWFiles = 0;
             try
             {
                 RegistryKey myKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Dassault Systemes\\SolidWorksPDM\\SaveFolder3DS");
                 if (myKey != null)
-                    bNoSldWrks = (int)myKey.GetValue("IncludeNonSOLIDWORKSFiles");
+                    includeNonSWFiles = (int)myKey.GetValue("IncludeNonSOLIDWORKSFiles");
             }
             catch  { }
 
-            return bNoSldWrks;
+            return includeNonSWFiles;
         }
 
         /// <summary>

@@ -79,8 +79,8 @@ namespace AlvaLio
 
         void RadioButtonClicked(object sender, RoutedEventArgs e)
         {
-            RadioButton checkBox = sender as RadioButton;
-            ((DupesGridEntry)checkBox.DataContext).DoMerge = false;
+            RadioButton radioButton = sender as RadioButton;
+            ((DupesGridEntry)radioButton.DataContext).DoMerge = false;
 
             // The row item is taken from the binding group because DupesGrid.SelectedItem may
             // still point at the previously selected row when the radio button is clicked.
@@ -123,7 +123,7 @@ namespace AlvaLio
 
             // A merged copy takes no new name; unchecking restores the last saved name from
             // _newfilename.
-            dgi.NewFileName = Checked ? "" : ((DupesGridEntry)cb.DataContext)._newfilename;
+            dgi.NewFileName = Checked ? "" : dgi._newfilename;
             DupesGrid.CommitEdit();
             
             IEditableCollectionView items = DupesGrid.Items;
@@ -483,7 +483,7 @@ namespace AlvaLio
 
             // The first copy in FileList becomes the default master.
             bool bIsMaster = true;
-            int MasterIndex = 0;
+            int suffixCounter = 0;
             // Populate the new table with first table records.
             foreach (string fileItem in FileList)
             {
@@ -504,7 +504,7 @@ namespace AlvaLio
                 {
                     IsMaster = bIsMaster,
                     FileName = fileName,
-                    _newfilename = GetSuggestedFileName(fileName, ref MasterIndex, path),
+                    _newfilename = GetSuggestedFileName(fileName, ref suffixCounter, path),
                     Path = path,
                     WhereUsedCount = strWhereUsed,
                     DoMerge = false

@@ -10,7 +10,7 @@ namespace AlvaLio
     public class ResourceStringsHelper
     {
         private Dictionary<ResourceStrings, string> _resource_strings;
-        private Application _MainWindow;
+        private Application _application;
 
         /// <summary>
         /// This is a constructor for the class.
@@ -18,7 +18,7 @@ namespace AlvaLio
         public ResourceStringsHelper()
         {
             _resource_strings = new Dictionary<ResourceStrings, string>();
-            _MainWindow = Application.Current;
+            _application = Application.Current;
             InitLang();
          }
 
@@ -116,7 +116,7 @@ namespace AlvaLio
                 rd.Source = url;
                 // The dictionary is merged into the application resources, so FindResource on the
                 // application finds its strings by enum name.
-                _MainWindow.Resources.MergedDictionaries.Add(rd);
+                _application.Resources.MergedDictionaries.Add(rd);
                 PreloadResourceStrings();
             }
             catch (Exception)
@@ -137,7 +137,7 @@ namespace AlvaLio
                 object FoundString = null;
                 try
                 {
-                    FoundString = _MainWindow.FindResource((object)e.ToString());
+                    FoundString = _application.FindResource((object)e.ToString());
                 } catch (ResourceReferenceKeyNotFoundException)
                 {
                 }
@@ -167,7 +167,7 @@ namespace AlvaLio
                     return _resource_strings[eString];
                 }
 
-                object rl = _MainWindow.FindResource((object)eString.ToString());
+                object rl = _application.FindResource((object)eString.ToString());
                 resourcestring = rl.ToString();
                 if (_resource_strings == null)
                 {
