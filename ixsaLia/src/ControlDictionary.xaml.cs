@@ -178,11 +178,11 @@ namespace ixsaLia
         /// </summary>
         private void ColumnHeader_Loaded(object sender, RoutedEventArgs e)
         {
-            var columnHeader = (sender as System.Windows.Controls.Primitives.DataGridColumnHeader).Column;
-            if ((columnHeader != null) && (columnHeader.DisplayIndex == 4))
+            var column = (sender as System.Windows.Controls.Primitives.DataGridColumnHeader).Column;
+            if ((column != null) && (column.DisplayIndex == 4))
             {
-                columnHeader.MinWidth = columnHeader.ActualWidth;
-                columnHeader.Width = new System.Windows.Controls.DataGridLength(1, System.Windows.Controls.DataGridLengthUnitType.Star);
+                column.MinWidth = column.ActualWidth;
+                column.Width = new System.Windows.Controls.DataGridLength(1, System.Windows.Controls.DataGridLengthUnitType.Star);
             }
         }
 

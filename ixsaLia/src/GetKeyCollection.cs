@@ -16,7 +16,7 @@ namespace ixsaLia
         {
             if (value != null && value is ObservableCollection<KeyValuePair<string, string>>)
             {
-                ObservableCollection<KeyValuePair<string, string>> valueCollection = (ObservableCollection<KeyValuePair<string, string>>)value as ObservableCollection<KeyValuePair<string, string>>;
+                ObservableCollection<KeyValuePair<string, string>> valueCollection = (ObservableCollection<KeyValuePair<string, string>>)value;
                 // An empty collection or a value of another type returns null.
                 if (valueCollection.Count > 0)
                 {

@@ -12,7 +12,7 @@ namespace ixsaLia
         {
             // This default is returned for null or non-string values, and for unknown titles below
             // 144 DPI.
-            string actn = "Resources/SYLERIXUiExternalRefLink.png";
+            string iconPath = "Resources/SYLERIXUiExternalRefLink.png";
             if (value != null && value is string)
             {
                 string myValue = (string)value;
@@ -23,48 +23,48 @@ namespace ixsaLia
                 {
                     if (myValue.Equals("reduce_image_quality", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        actn = "Resources/i_emergency_40.png";
+                        iconPath = "Resources/i_emergency_40.png";
                     }
                     else if (myValue.Equals("action_open_file", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        actn = "Resources/i_standardopen_40.png";
+                        iconPath = "Resources/i_standardopen_40.png";
                     }
                     else
                     {
                         // At high density any unknown title gets the link icon, whereas below 144
                         // DPI it keeps the default.
-                        actn = "Resources/I_Link_40.png";
+                        iconPath = "Resources/I_Link_40.png";
                     }
                 }
                 else if (dpi >= 144)
                 {
                     if (myValue.Equals("reduce_image_quality", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        actn = "Resources/i_emergency_32.png";
+                        iconPath = "Resources/i_emergency_32.png";
                     }
                     else if (myValue.Equals("action_open_file", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        actn = "Resources/i_standardopen_32.png";
+                        iconPath = "Resources/i_standardopen_32.png";
                     }
                     else
                     {
-                        actn = "Resources/I_Link_32.png";
+                        iconPath = "Resources/I_Link_32.png";
                     }
                 }
                 else
                 {
                     if (myValue.Equals("reduce_image_quality", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        actn = "Resources/i_emergency.png";
+                        iconPath = "Resources/i_emergency.png";
                     }
                     else if (myValue.Equals("action_open_file", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        actn = "Resources/i_standardopen_20.png";
+                        iconPath = "Resources/i_standardopen_20.png";
                     }
                 }
             }
 
-            return actn;
+            return iconPath;
         }
         /// <summary>
         /// One-way binding only.

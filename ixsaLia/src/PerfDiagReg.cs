@@ -128,9 +128,8 @@ namespace ixsaLia
             Object val = GetVersionKey(sKeyName, true);
             if (val != null)
             {
-                bool i = false;
-                i = (val.ToString() == "0");
-                bValue = !i;
+                bool isZero = (val.ToString() == "0");
+                bValue = !isZero;
                 return true;
             }
             return false;

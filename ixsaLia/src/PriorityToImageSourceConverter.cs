@@ -11,7 +11,7 @@ namespace ixsaLia
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            string imgea = null;
+            string iconPath = null;
             // Anything other than an e_RxDRPriority yields null, so no icon is shown.
             if (value != null && value is e_RxDRPriority)
             {
@@ -25,12 +25,12 @@ namespace ixsaLia
                     // density.
                     switch (rxPriority)
                     {
-                        case (e_RxDRPriority.RX_DR_PRIORITY_OK): imgea = "Resources/i_diagnostics_ok_40.png"; break;
-                        case (e_RxDRPriority.RX_DR_PRIORITY_INFO): imgea = "Resources/i_dnbolpnotice_40.png"; break;
+                        case (e_RxDRPriority.RX_DR_PRIORITY_OK): iconPath = "Resources/i_diagnostics_ok_40.png"; break;
+                        case (e_RxDRPriority.RX_DR_PRIORITY_INFO): iconPath = "Resources/i_dnbolpnotice_40.png"; break;
                         // INFO_WARNING and WARNING share the warning icon.
                         case (e_RxDRPriority.RX_DR_PRIORITY_INFO_WARNING):
                         case (e_RxDRPriority.RX_DR_PRIORITY_WARNING):
-                            imgea = "Resources/I_DexWarningComputeDiagnostic_40.png";
+                            iconPath = "Resources/I_DexWarningComputeDiagnostic_40.png";
                             break;
                     }
                 }
@@ -38,11 +38,11 @@ namespace ixsaLia
                 {
                     switch (rxPriority)
                     {
-                        case (e_RxDRPriority.RX_DR_PRIORITY_OK): imgea = "Resources/i_diagnostics_ok_32.png"; break;
-                        case (e_RxDRPriority.RX_DR_PRIORITY_INFO): imgea = "Resources/i_dnbolpnotice_32.png"; break;
+                        case (e_RxDRPriority.RX_DR_PRIORITY_OK): iconPath = "Resources/i_diagnostics_ok_32.png"; break;
+                        case (e_RxDRPriority.RX_DR_PRIORITY_INFO): iconPath = "Resources/i_dnbolpnotice_32.png"; break;
                         case (e_RxDRPriority.RX_DR_PRIORITY_INFO_WARNING):
                         case (e_RxDRPriority.RX_DR_PRIORITY_WARNING):
-                            imgea = "Resources/I_DexWarningComputeDiagnostic_32.png";
+                            iconPath = "Resources/I_DexWarningComputeDiagnostic_32.png";
                             break;
                     }
                 }
@@ -50,17 +50,17 @@ namespace ixsaLia
                 {
                     switch (rxPriority)
                     {
-                        case (e_RxDRPriority.RX_DR_PRIORITY_OK): imgea = "Resources/diagnostics_ok.png"; break;
-                        case (e_RxDRPriority.RX_DR_PRIORITY_INFO): imgea = "Resources/i_dnbolpnotice.png"; break;
+                        case (e_RxDRPriority.RX_DR_PRIORITY_OK): iconPath = "Resources/diagnostics_ok.png"; break;
+                        case (e_RxDRPriority.RX_DR_PRIORITY_INFO): iconPath = "Resources/i_dnbolpnotice.png"; break;
                         case (e_RxDRPriority.RX_DR_PRIORITY_INFO_WARNING):
                         case (e_RxDRPriority.RX_DR_PRIORITY_WARNING):
-                            imgea = "Resources/I_DexWarningComputeDiagnostic_22x22.png";
+                            iconPath = "Resources/I_DexWarningComputeDiagnostic_22x22.png";
                             break;
                     }
                 }
             }
 
-            return imgea;
+            return iconPath;
         }
         /// <summary>
         /// One-way binding only.

@@ -468,20 +468,20 @@ namespace ixsaLia
             }
             else
             {
-                double tenthsMilliseconds = tTime.Milliseconds;
-                string roundedDownText = ((System.Math.Truncate(tenthsMilliseconds / 100))).ToString();
+                double milliseconds = tTime.Milliseconds;
+                string tenthsOfSecondText = ((System.Math.Truncate(milliseconds / 100))).ToString();
 
                 if (tTime.Days > 0)
                 {
-                    formattedTimeString = tTime.ToString(@"dd\.hh\:mm\:ss") + "." + roundedDownText;
+                    formattedTimeString = tTime.ToString(@"dd\.hh\:mm\:ss") + "." + tenthsOfSecondText;
                 }
                 else if (tTime.Hours > 0)
                 {
-                    formattedTimeString = tTime.ToString(@"hh\:mm\:ss") + "." + roundedDownText;
+                    formattedTimeString = tTime.ToString(@"hh\:mm\:ss") + "." + tenthsOfSecondText;
                 }
                 else
                 {
-                    formattedTimeString = tTime.ToString(@"mm\:ss") + "." + roundedDownText;
+                    formattedTimeString = tTime.ToString(@"mm\:ss") + "." + tenthsOfSecondText;
                 }
             }
 

@@ -30,11 +30,11 @@ namespace ixsaLia.Utils
             // Not synchronized; parallel first calls may each query the device.
             if (CURRENT_DPI_VALUE == 0)
             {
-                var gg = Graphics.FromHwnd(IntPtr.Zero);
-                IntPtr desktop = gg.GetHdc();
+                var graphics = Graphics.FromHwnd(IntPtr.Zero);
+                IntPtr desktop = graphics.GetHdc();
                 // Only the horizontal DPI is read; it is assumed to equal the vertical one.
                 CURRENT_DPI_VALUE = GetDeviceCaps(desktop, (int)CUtils.DeviceCap.LOGPIXELSX);
-                gg.ReleaseHdc();
+                graphics.ReleaseHdc();
             }
             return CURRENT_DPI_VALUE;
         }
