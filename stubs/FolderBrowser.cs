@@ -1,5 +1,5 @@
 // Small working replacement for the host's folder browser (SolidWorks.Utils.FolderBrowser), outside
-// code that the file preparation program (003, MainWindow.cs) uses to pick its folders. It holds
+// code that the file preparation program (AlvaLio, MainWindow.cs) uses to pick its folders. It holds
 // only the members MainWindow calls and hands the work to Windows Forms' FolderBrowserDialog.
 using System.Windows.Forms;
 

@@ -1,5 +1,5 @@
 // Stand-in for the host's performance diagnostics action bridge (namespace sldPerfDiagActionManaged,
-// class sldperfdiagnosticsActionManaged_c), through which 002's diagnostics window and controls
+// class sldperfdiagnosticsActionManaged_c), through which ixsaLia's diagnostics window and controls
 // hand their actions back to the CAD host program. The host is not rebuilt here: with no host,
 // opening a document, zooming to a view and showing the drawing statistics or help only report
 // what was asked, and there are no drawing statistics to give. A URL is opened by the shell.

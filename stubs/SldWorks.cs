@@ -1,7 +1,7 @@
 // Plain stand-in for the CAD host's application interface (interop namespace
 // SolidWorks.Interop.sldworks), which is not rebuilt here. The host creates the application object
 // and hands it to the add-in when it loads it; this file holds only the interface, with the members
-// that 001 (the add-in) calls, each shaped by its callers.
+// that SW3DSearch (the add-in) calls, each shaped by its callers.
 namespace SolidWorks.Interop.sldworks
 {
     public interface ISldWorks

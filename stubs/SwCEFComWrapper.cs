@@ -1,7 +1,7 @@
 // Plain stand-in for the CAD host's embedded browser wrapper (interop namespace
 // SolidWorks.Interop.swcefcomwrapper), which is not rebuilt here. The host's browser app creates
 // the browsers, shows pages in them and calls the add-in's handler back; this file holds only the
-// interfaces, with the members that 001 (the add-in) calls or implements, each shaped by its
+// interfaces, with the members that SW3DSearch (the add-in) calls or implements, each shaped by its
 // callers.
 namespace SolidWorks.Interop.swcefcomwrapper
 {

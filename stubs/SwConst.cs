@@ -1,5 +1,5 @@
 // Plain stand-in for the CAD host's constants library (interop namespace
-// SolidWorks.Interop.swconst), which is not rebuilt here: the enums that 001 (the add-in) names,
+// SolidWorks.Interop.swconst), which is not rebuilt here: the enums that SW3DSearch (the add-in) names,
 // with the members it uses.
 namespace SolidWorks.Interop.swconst
 {

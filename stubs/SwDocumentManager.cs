@@ -1,7 +1,7 @@
 // Plain stand-in for the host's document manager library (the interop assembly that reads the CAD
 // host's part, assembly and drawing files without the host), which is not rebuilt here. It holds
-// only the types, members and enums that the file preparation program (003, FileProcessor.cs) and
-// the add-in (001, SWWPFControls/SWFileUtils.cs) call, each shaped by its callers. It opens nothing
+// only the types, members and enums that the file preparation program (AlvaLio, FileProcessor.cs) and
+// the add-in (SW3DSearch, SWWPFControls/SWFileUtils.cs) call, each shaped by its callers. It opens nothing
 // of the CAD format.
 //
 // The callers create the class factory through the COM registration of its ProgID
