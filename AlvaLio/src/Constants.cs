@@ -165,10 +165,11 @@ namespace AlvaLio
         IIHead3DCompatibility = 143,
         IIDisc3DCompatibility = 144,
         /// <summary>
-        /// New IDs go after this member with the next number, 146, so that no existing number is
-        /// reused.
+        /// New IDs go after the last member with the next number, 147, so that no existing number
+        /// is reused.
         /// </summary>
-        ConfirmCloseWarning = 145
+        ConfirmCloseWarning = 145,
+        BackupErrorLog = 146
     }
 
     /// <summary>

@@ -63,6 +63,8 @@ namespace AlvaLio
         private SwDMClassFactory swClassFact;
         private SwDMApplication swDocMgr;
         private bool ReadOnlyFilesExist;
+        // Set when a backup copy fails: RepairFileNames and MergeFiles then change no file on disk.
+        private bool BackupFailed;
 
         #endregion
 
@@ -633,6 +635,20 @@ namespace AlvaLio
                     this.GetFilePrepLogger().LogFileWithShortName(  Path.GetDirectoryName(tmpNewFileName),
                                                                     Path.GetFileName(tmpNewFileName), "", "");
                 }
+            }
+
+            // A failed backup stops the repair before anything on disk changes: the documents
+            // changed in memory are closed unsaved and no file is renamed.
+            if (BackupFailed)
+            {
+                foreach (var pair in swModifiedDocs)
+                {
+                    pair.Value.CloseDoc();
+                    this.PathToDocMap.Remove(pair.Key);
+                }
+                swModifiedDocs.Clear();
+                correctedFileMap.Clear();
+                BackupFailed = false;
             }
 
             // Save all mem-data files
@@ -1325,12 +1341,15 @@ namespace AlvaLio
                         retDir = backupSubFolder;   //The backup dir, it was found in
                     } catch (Exception e0) {
                         string errMsg = e0.Message;
+                        BackupFailed = true;
+                        GetFilePrepLogger().Log(String.Format(ResString.GetResourceString(ResourceStrings.BackupErrorLog),
+                                Quotize(fileToAdd), errMsg));
                     }
                 }
             }
 
             // An empty result means the file was not backed up: there was no matching source
-            // directory, no backup folder, or the copy threw. In that case nothing is logged.
+            // directory, no backup folder, or the copy threw. Only a copy that threw is logged.
             if(retDir != string.Empty) {
                 GetFilePrepLogger().Log(String.Format(ResString.GetResourceString(ResourceStrings.BackupLog),
                         Quotize(fileToAdd),Quotize(BackupDirectory) + "\\" + Quotize(retDir)));
@@ -1370,6 +1389,13 @@ namespace AlvaLio
                 swDocMgr = swClassFact.GetApplication(sLicenseKey);
             }
             string masterFile = Path.Combine(master.Path, master.FileName);
+
+            // A failed backup in CopyFiles leaves every file as it was.
+            if (BackupFailed)
+            {
+                BackupFailed = false;
+                return numFilesMerged;
+            }
 
             var swModifiedDocs = new Dictionary<string, SwDMDocument24>();
 

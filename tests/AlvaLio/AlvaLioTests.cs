@@ -96,8 +96,8 @@ namespace Tests.AlvaLio
 
             foreach (var key in strings.Keys)
                 Assert.True(Enum.TryParse(key, out ResourceStrings _), key);
-            // The log lines are formatted with one path, or with two.
-            foreach (var key in new[] { "ErrorLog", "ErrorRO", "BackupLog", "UpdateLog", "MergeLog", "RenameLog" })
+            // The log lines are formatted with one path, or with two values.
+            foreach (var key in new[] { "ErrorLog", "ErrorRO", "BackupLog", "BackupErrorLog", "UpdateLog", "MergeLog", "RenameLog" })
                 Assert.Equal(key.StartsWith("Error") ? 1 : 2, Regex.Matches(strings[key], @"\{\d\}").Count);
             // The property length rules compare property names with these two strings.
             Assert.Equal("Title", strings["Title"]);
